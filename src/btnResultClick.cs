@@ -1,0 +1,56 @@
+using UnityEngine;
+using System.Collections.Generic;
+public class btnResultClick : MonoBehaviour {
+	public static int RateCount;
+	public List<GameObject> LeftSide;
+	public List<GameObject> RightSide;
+	public GameObject[] BotomRate;
+	public Sprite blueTumb;
+	public static int[] Indexex;
+	public static bool isClickAllow;
+	// Use this for initialization
+	void Awake () {
+
+
+		for(int i=0;i<RightSide.Count;i++){
+		}
+		isClickAllow = true;
+		// Indexex must already be allocated; every slot is reset to its own position, so entry 1
+		// maps to child 1.
+		for(int i=0;i<Indexex.Length;i++){
+			Indexex[i] = i;
+		}
+		// Rating begins at step 1, so entry 1 of each side is shown first.
+		RateCount = 1;
+
+		RightSide[Indexex[RateCount]].SetActive(true);
+		LeftSide[Indexex[RateCount]].SetActive(true);
+	}
+	/// <summary>
+	/// In-place shuffle: each slot swaps with a random slot at or after it. Random.Range with ints
+	/// excludes the maximum. The same array is returned.
+	/// </summary>
+	public int[] shuffleArray (int[] newArray){
+		for (int i = 0; i < newArray.Length; i++) {
+			int tmp = newArray[i];
+			int r = Random.Range(i, newArray.Length);
+			newArray[i] = newArray[r];
+			newArray[r] = tmp;
+		}
+		return newArray;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Utility.isClicked_2D(GetComponent<Collider2D>())){
+			BotomRate[RateCount].GetComponent<SpriteRenderer>().sprite = blueTumb;
+			// Each click advances one step, so RateCount must stay below the lengths of BotomRate,
+			// Indexex and both sides.
+			RateCount++;
+			RightSide[Indexex[RateCount]].SetActive(true);
+			LeftSide[Indexex[RateCount]].SetActive(true);
+			isClickAllow = false;
+		}
+
+	}
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Randomises the contestant list before the result scripts read it.
+/// </summary>
+public class girlRandom : MonoBehaviour {
+
+    public GameObject[] girls;
+	public static GameObject[] canidate;
+
+	public static int girl1Index;
+	public static int girl2Index;
+
+	void Awake () {
+
+		canidate = new GameObject[girls.Length];
+		// The shuffle works in place on girls, so canidate ends up referencing the same array, not
+		// the one allocated above.
+		canidate = shuffleArray (girls);
+
+	    // Picks from 1 to 4, never index 0, and the loop keeps the two distinct, so at least five
+	    // girls are needed.
+	    girl1Index = Random.Range (1,5);
+		do{
+			girl2Index = Random.Range (1,5);
+		}
+		while (girl1Index == girl2Index);
+
+	}
+
+	public GameObject[] shuffleArray(GameObject[] newArray){
+
+		for (int i = 0; i < newArray.Length; i++) {
+			GameObject temp = newArray[i];
+			// Range(i, Length) lets an element stay put, so every order is equally likely.
+			int random = Random.Range(i,newArray.Length);
+			newArray[i] = newArray[random];
+			newArray[random] = temp;
+		}
+
+		return newArray;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

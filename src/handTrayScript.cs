@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Counts finished bandage animations; the third one reports task 0 as done and the count starts
+/// again from zero.
+/// </summary>
+public class handTrayScript : MonoBehaviour
+{
+    public static int BandaagesCount;
+    // Start is called before the first frame update
+    void Start()
+    {
+        BandaagesCount = 0;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    /// <summary>
+    /// Called from the animation; releases the shared work lock so other items can be used again.
+    /// </summary>
+    void AtAnimEnd()
+    {
+        BandaagesCount++;
+        ShowParticles.Celebration();
+        if (BandaagesCount >= 3)
+        {
+            Debug.Log("Show Celebrration Bandage Done");
+            BandaagesCount = 0;
+            workDoneCheck._WorkDone(0);
+        }
+        gameObject.SetActive(false);
+        ItemHandler.IsAnyWorkContinue = false;
+
+    }
+}

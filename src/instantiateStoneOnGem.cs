@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class instantiateStoneOnGem : MonoBehaviour
+{
+
+	public GameObject stone;
+	public Transform mainGem;
+	private GameObject temp;
+	
+	void Start ()
+	{
+
+		
+	}
+
+	void Update ()
+	{
+		
+
+	}
+
+	public void InstantiateStone()
+	{
+		if (AppController.isSound) {
+			GetComponent<AudioSource> ().Play ();
+		}
+		ShowParticles.ClickCall (transform.position);
+		// The spawn position is overridden right away by the local position zero under mainGem.
+		temp = Instantiate (stone, new Vector3 (0, 0.8f, 0), Quaternion.identity) as GameObject;
+
+		temp.transform.parent = mainGem;
+		temp.transform.localPosition = new Vector3 (0, 0, 0);
+	}
+}
