@@ -10,7 +10,7 @@ public class BoolDisable : MonoBehaviour {
  void OnEnable()
  {
 	
-  DragDalvobex.isSoap=false;
+  DragSafi.isSoap=false;
   showerDrag.isShower=false;
   Destroying.isBlue=false;
   BurgerItemsDragg.isDrayer=false;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using System.IO;
-using UnityEngine.Rendering;
 /// <summary>
 /// Each tap hides the button, flashes a light and saves one numbered screenshot.
 /// </summary>

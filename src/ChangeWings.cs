@@ -16,6 +16,9 @@ public class ChangeWings : MonoBehaviour
         SpriteIcon[0].GetComponent<SpriteRenderer>().sprite = ReplaceIcon[0];
         SpriteIcon[1].GetComponent<SpriteRenderer>().sprite = ReplaceIcon[1];
         SpriteIcon[2].GetComponent<SpriteRenderer>().sprite = ReplaceIcon[2];
+        PlayerPrefs.SetString("ponyWingOne", ReplaceIcon[0].name);
+        PlayerPrefs.SetString("ponyWingTwo", ReplaceIcon[1].name);
+        PlayerPrefs.SetString("ponyWingThree", ReplaceIcon[2].name);
 
         SpriteIcon[0].GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1);
         SpriteIcon[1].GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1);

@@ -41,6 +41,14 @@ public class ShowPixels : MonoBehaviour
         jump = maskedSprite.height / constIncrement;
     }
 
+    /// <summary>
+    /// Rebuilds the reveal texture from the sprite just put on the renderer.
+    /// </summary>
+    public void changeTexture()
+    {
+        OnEnable();
+    }
+
     public void CreateDummySprite()
     {
         originalSprite = GetComponent<SpriteRenderer>().sprite;

@@ -15,8 +15,8 @@ public class btnResultClick : MonoBehaviour {
 		for(int i=0;i<RightSide.Count;i++){
 		}
 		isClickAllow = true;
-		// Indexex must already be allocated; every slot is reset to its own position, so entry 1
-		// maps to child 1.
+		// One slot per side entry, each reset to its own position, so entry 1 maps to child 1.
+		Indexex = new int[RightSide.Count];
 		for(int i=0;i<Indexex.Length;i++){
 			Indexex[i] = i;
 		}

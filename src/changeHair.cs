@@ -18,5 +18,7 @@ public class changeHair : MonoBehaviour
         isHairSelect = true;
         SpriteHeadIcon.GetComponent<SpriteRenderer>().sprite = ReplaceHeadIcon;
         SpriteTailIcon.GetComponent<SpriteRenderer>().sprite = ReplaceTailIcon;
+        PlayerPrefs.SetString("ponyHairHead", ReplaceHeadIcon.name);
+        PlayerPrefs.SetString("ponyHairTail", ReplaceTailIcon.name);
     }
 }

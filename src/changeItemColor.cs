@@ -72,7 +72,7 @@ public class changeItemColor : MonoBehaviour
 				// obj[1] also refreshes its line/box texture; this assumes obj has at least two
 				// entries.
 				if (i == 1) {
-					obj [1].GetComponent<AppearDisappearSpirite_Line_Box> ().changeTexture ();
+					obj [1].GetComponent<ShowPixels> ().changeTexture ();
 				}
 			}
 

@@ -16,6 +16,7 @@ public class changeSprtieScripts : MonoBehaviour
         if (value == 1)
         {
             isEyeSelect = true;
+            PlayerPrefs.SetString("ponyEye", ReplaceIcon.name);
             SpriteIcon.GetComponent<SpriteRenderer>().sprite = ReplaceIcon;
             // Resets the tint to opaque white, so a faded or tinted icon shows its sprite in full.
             SpriteIcon.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1);
@@ -23,6 +24,7 @@ public class changeSprtieScripts : MonoBehaviour
         else if( value == 2)
         {
             isDressSelect = true;
+            PlayerPrefs.SetString("ponyDress", ReplaceIcon.name);
             SpriteIcon.GetComponent<SpriteRenderer>().sprite = ReplaceIcon;
             SpriteIcon.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1);
         }

@@ -41,7 +41,7 @@ public class soundHandLer : MonoBehaviour
             {
                 source.loop = false;
             }
-           
+            source.clip = _sound[index];
             source.GetComponent<AudioSource>().Play();
 
         }
