@@ -78,9 +78,11 @@ public abstract class GameTest : IDisposable
 
 	protected static Vector2 ScreenAt (float x, float y) { return new Vector2 (360 + 100 * x, 640 + 100 * y); }
 
-	protected static void Tap (float x, float y)
+	protected static void Tap (float x, float y) { TapAt (ScreenAt (x, y)); }
+
+	protected static void TapAt (Vector2 screen)
 	{
-		Host.Press (ScreenAt (x, y));
+		Host.Press (screen);
 		Host.Step ();
 		Host.Release ();
 		Host.Step ();
@@ -104,6 +106,39 @@ public abstract class GameTest : IDisposable
 		var sprite = Sprite.Create (new Texture2D (width, height), new Rect (0, 0, width, height), new Vector2 (0.5f, 0.5f), 100);
 		sprite.name = name;
 		return sprite;
+	}
+
+	// The tap effects and the cheer that ShowParticles and trigerAnim give the scene; particle 0 is
+	// the celebration.
+	protected static GameObject[] Effects ()
+	{
+		var particles = new [] { Obj ("Celebration"), Obj ("Sparkle") };
+		foreach (var p in particles)
+			p.SetActive (false);
+		Obj ("Particles").AddComponent<ShowParticles> ().particles = particles;
+		var cheer = Obj ("Cheer");
+		cheer.AddComponent<Animator> ();
+		cheer.AddComponent<trigerAnim> ().position = new List<Vector3> { Vector3.zero };
+		return particles;
+	}
+
+	// The scene's sound player: clip 0 is the tap, clip 1 the cheer.
+	protected static AudioSource Sounds ()
+	{
+		var go = Obj ("Sound");
+		var source = go.AddComponent<AudioSource> ();
+		go.AddComponent<soundHandLer> ().sound = new [] { new AudioClip { name = "tap" }, new AudioClip { name = "cheer" } };
+		return source;
+	}
+
+	// Puts a blank PNG at <Resources>/<path>.png.
+	protected static void ResourceSprite (string path)
+	{
+		if (Host.ResourcesPath == null)
+			Host.ResourcesPath = System.IO.Path.Combine (Host.PersistentDataPath, "Resources");
+		var file = System.IO.Path.Combine (Host.ResourcesPath, path + ".png");
+		System.IO.Directory.CreateDirectory (System.IO.Path.GetDirectoryName (file));
+		System.IO.File.WriteAllBytes (file, new Texture2D (2, 2).EncodeToPNG ());
 	}
 
 	protected static string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name; } }

@@ -9,7 +9,7 @@ namespace StartApp
 		public enum BannerType { AUTOMATIC }
 		public enum BannerPosition { BOTTOM }
 
-		public static readonly List<string> Requests = new List<string> ();
+		public static List<string> Requests = new List<string> ();
 
 		public static void addBanner (BannerType type, BannerPosition position) { Requests.Add ("addBanner " + type + " " + position); }
 		public static void init () { Requests.Add ("init"); }

@@ -1,0 +1,119 @@
+using UnityEngine;
+using Xunit;
+
+public class ItemScrollerTests : GameTest
+{
+	// A one-row list across the top of the screen: 100 px items with a 10 px margin, so item i
+	// spans x = 10 + 110 i to 110 + 110 i, y = 10 to 110 below the top.
+	static ItemButtonScroller List (GameObject listener, bool locked)
+	{
+		var skin = new GUISkin { customStyles = new GUIStyle[5] };
+		for (int i = 0; i < skin.customStyles.Length; i++)
+			skin.customStyles [i] = new GUIStyle { normal = { background = new Texture2D (100, 100) } };
+		var list = Obj ("List").AddComponent<ItemButtonScroller> ();
+		list.optionsSkin = skin;
+		list.orientation = ItemButtonScroller.ORIENTATION.HORIZONTAL;
+		list.windowSize = new Vector2 (720, 200);
+		list.buttonMargin = new Vector2 (10, 10);
+		list.listener = listener;
+		list.isItemsLock = locked;
+		return list;
+	}
+
+	static GameObject Listener ()
+	{
+		var listener = Obj ("Item");
+		listener.AddComponent<SpriteRenderer> ();
+		listener.AddComponent<ListnerLoadByPath> ().Path = "items/item (";
+		return listener;
+	}
+
+	static Vector2 Item (int index) { return new Vector2 (60 + 110 * index, 1280 - 60); }
+
+	[Fact]
+	public void A_tap_on_an_item_loads_its_sprite_on_the_listener ()
+	{
+		ResourceSprite ("items/item (2)");
+		Host.BeginScene ();
+		var listener = Listener ();
+		List (listener, false);
+		Host.EndScene ();
+		Host.Step ();
+		TapAt (Item (2));
+		Assert.Equal ("item (2)", listener.GetComponent<SpriteRenderer> ().sprite.name);
+	}
+
+	[Fact]
+	public void A_locked_item_opens_the_purchase_dialogue_and_an_unlocked_one_is_sent ()
+	{
+		ResourceSprite ("items/item (1)");
+		AppController.gamePlayed = 3;
+		Host.BeginScene ();
+		Obj ("Unlocks").AddComponent<UnlockedArray> ().Heal = new [] { 0, 2, 5, 8 };
+		var listener = Listener ();
+		List (listener, true);
+		var dialogue = Obj ("Purchase");
+		dialogue.AddComponent<CloseDialog> ();
+		dialogue.SetActive (false);
+		Obj ("App").AddComponent<AppController> ().purchaseDialogue = dialogue;
+		Host.EndScene ();
+		Host.Step ();
+		TapAt (Item (2));
+		Assert.Null (listener.GetComponent<SpriteRenderer> ().sprite);
+		Assert.Equal (2, AppController.toPlay);
+		Host.Step ();
+		Assert.True (dialogue.activeSelf);
+		Assert.True (AppController.isDialogue);
+		Assert.False (AppController.showPurchaseDialogue);
+
+		dialogue.SetActive (false);
+		TapAt (Item (1));
+		Assert.Equal ("item (1)", listener.GetComponent<SpriteRenderer> ().sprite.name);
+
+		AppController.isPurchased = 1;
+		ResourceSprite ("items/item (3)");
+		TapAt (Item (3));
+		Assert.Equal ("item (3)", listener.GetComponent<SpriteRenderer> ().sprite.name);
+	}
+
+	[Fact]
+	public void A_drag_scrolls_the_list_and_a_fling_coasts_to_a_stop ()
+	{
+		Host.BeginScene ();
+		var list = List (Listener (), false);
+		Host.EndScene ();
+		Host.Step ();
+		Host.Press (new Vector2 (500, 1220));
+		Host.Step ();
+		for (int i = 1; i <= 5; i++) {
+			Host.Move (new Vector2 (500 - 40 * i, 1220));
+			Host.Step ();
+		}
+		Assert.Equal (200f, list.scrollBarPosition.x);
+		Host.Release ();
+		Host.Step ();
+		Host.Step ();
+		float coasting = list.scrollBarPosition.x;
+		Assert.True (coasting > 200f);
+		Host.Steps (60);
+		float stopped = list.scrollBarPosition.x;
+		Assert.True (stopped > coasting);
+		Host.Steps (10);
+		Assert.Equal (stopped, list.scrollBarPosition.x);
+	}
+
+	[Fact]
+	public void The_list_waits_while_a_dialogue_shows ()
+	{
+		Host.BeginScene ();
+		var list = List (Listener (), false);
+		Host.EndScene ();
+		Host.Step ();
+		AppController.isDialogue = true;
+		Host.Press (new Vector2 (500, 1220));
+		Host.Step ();
+		Host.Move (new Vector2 (400, 1220));
+		Host.Step ();
+		Assert.Equal (0f, list.scrollBarPosition.x);
+	}
+}
