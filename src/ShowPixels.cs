@@ -189,13 +189,13 @@ public class ShowPixels : MonoBehaviour
     }
 
     /// <summary>
-    /// Call once per step: hides jump rows going down from i and stops once i is 5 or less.
+    /// Call once per step: hides the jump rows below i and stops once i is 5 or less.
     /// </summary>
     public void PixelbyPixelReverse()
     {
         if (i > 5)
         {
-            for (float j = i; j > i - jump; j--)
+            for (float j = i - 1; j >= i - jump; j--)
             {
                 colorPixel = originalSpriteTexture.GetPixels(0, (int)j, maskedSprite.width, 1);
                 for (int k = 0; k < colorPixel.Length; k++)

@@ -116,9 +116,9 @@ public abstract class GameTest : IDisposable
 		foreach (var p in particles)
 			p.SetActive (false);
 		Obj ("Particles").AddComponent<ShowParticles> ().particles = particles;
-		var cheer = Obj ("Cheer");
+		var cheer = Obj ("Cheer", 9, 9);
 		cheer.AddComponent<Animator> ();
-		cheer.AddComponent<trigerAnim> ().position = new List<Vector3> { Vector3.zero };
+		cheer.AddComponent<trigerAnim> ().position = new List<Vector3> { new Vector3 (1, 1, 0), new Vector3 (2, 2, 0) };
 		return particles;
 	}
 
