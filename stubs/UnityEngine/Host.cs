@@ -148,11 +148,26 @@ namespace UnityEngine
 				return c;
 			}
 			go.components.Add (c);
-			if (c is MonoBehaviour b)
+			if (c is MonoBehaviour b) {
 				behaviours.Add (b);
+				SerializedDefaults (b);
+			}
 			c.OnAdded ();
 			Refresh (go);
 			return c;
+		}
+
+		// Unity's serializer leaves no serialized array, list or string null.
+		static void SerializedDefaults (MonoBehaviour b)
+		{
+			for (var t = b.GetType (); t != typeof (MonoBehaviour); t = t.BaseType)
+				foreach (var f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (((f.IsPublic && !f.IsNotSerialized) || f.IsDefined (typeof (SerializeField))) && f.GetValue (b) == null) {
+						if (f.FieldType.IsArray)
+							f.SetValue (b, Array.CreateInstance (f.FieldType.GetElementType (), 0));
+						else if (f.FieldType == typeof (string) || (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition () == typeof (List<>)))
+							f.SetValue (b, f.FieldType == typeof (string) ? "" : Activator.CreateInstance (f.FieldType));
+					}
 		}
 
 		// Brings each script of go and its children in line with its state: Awake once the
