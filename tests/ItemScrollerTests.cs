@@ -44,6 +44,20 @@ public class ItemScrollerTests : GameTest
 	}
 
 	[Fact]
+	public void The_layout_scales_with_the_screen ()
+	{
+		ResourceSprite ("items/item (3)");
+		Host.SetScreen (1440, 2560);
+		Host.BeginScene ();
+		var listener = Listener ();
+		List (listener, false);
+		Host.EndScene ();
+		Host.Step ();
+		TapAt (new Vector2 (2 * 390, 2560 - 2 * 60));
+		Assert.Equal ("item (3)", listener.GetComponent<SpriteRenderer> ().sprite.name);
+	}
+
+	[Fact]
 	public void A_locked_item_opens_the_purchase_dialogue_and_an_unlocked_one_is_sent ()
 	{
 		ResourceSprite ("items/item (1)");
