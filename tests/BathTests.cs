@@ -3,13 +3,6 @@ using Xunit;
 
 public class BathTests : GameTest
 {
-	static GameObject Hint (string name)
-	{
-		var hint = Obj (name);
-		hint.AddComponent<SpriteRenderer> ();
-		return hint;
-	}
-
 	[Fact]
 	public void Soap_shower_nine_bubbles_and_the_dryer_show_the_next_button_five_seconds_later ()
 	{
@@ -26,7 +19,7 @@ public class BathTests : GameTest
 		}
 		var dryer = Box ("Dryer", -3, 5).AddComponent<BurgerItemsDragg> ();
 		dryer.OtherObject = Box ("Dryer target", 3, 5);
-		dryer.Hint = Hint ("Dryer hint");
+		dryer.Hint = Shown ("Dryer hint");
 		var next = Obj ("Next");
 		next.SetActive (false);
 		Obj ("Check").AddComponent<CheckingBools> ().NextBtn = next;
@@ -87,7 +80,7 @@ public class BathTests : GameTest
 		down.itSelfItem = bread;
 		down.OffObjects = Obj ("Bread on plate");
 		down.OffObjects.SetActive (false);
-		down.Hint = Hint ("Bread hint");
+		down.Hint = Shown ("Bread hint");
 		var cup = Box ("Cup", 2, -4);
 		cup.AddComponent<AudioSource> ();
 		var drag = cup.AddComponent<DragCup> ();
@@ -95,7 +88,7 @@ public class BathTests : GameTest
 		drag.itSelfItem = cup;
 		drag.OffObjects = Obj ("Cup on table");
 		drag.OffObjects.SetActive (false);
-		drag.Hint = Hint ("Cup hint");
+		drag.Hint = Shown ("Cup hint");
 		drag.hand = Obj ("Hand");
 		drag.animation = Obj ("Steam");
 		drag.animation.SetActive (false);

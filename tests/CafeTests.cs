@@ -336,7 +336,6 @@ public class CafeTests : GameTest
 		jugFruit.SetActive (false);
 		var pick = window.AddComponent<FruitSelection> ();
 		pick.jugFruit = jugFruit;
-		GameObject Shown (string name) { var go = Obj (name); go.AddComponent<SpriteRenderer> (); return go; }
 		pick.jugShake = Shown ("Jug shake");
 		pick.jugShake2 = Shown ("Jug shake 2");
 		pick.glassShake = Shown ("Glass");

@@ -3,13 +3,6 @@ using Xunit;
 
 public class ContestTests : GameTest
 {
-	static GameObject Shown (string name, GameObject parent = null, float x = 0, float y = 0)
-	{
-		var go = Obj (name, x, y, parent);
-		go.AddComponent<SpriteRenderer> ();
-		return go;
-	}
-
 	[Fact]
 	public void The_player_s_girl_is_shown_four_votes_run_and_the_result_places_her_with_stars_and_crown ()
 	{
@@ -37,11 +30,11 @@ public class ContestTests : GameTest
 		vote.rightbtn = Box ("Right vote", 2, -3, votePanel);
 		vote.myObj = votePanel;
 		vote.nextObj = resultPanel;
-		vote.like1 = Shown ("Like 1", votePanel);
+		vote.like1 = Shown ("Like 1", parent: votePanel);
 		vote.like1.AddComponent<AudioSource> ();
-		vote.like2 = Shown ("Like 2", votePanel);
-		vote.like3 = Shown ("Like 3", votePanel);
-		vote.like4 = Shown ("Like 4", votePanel);
+		vote.like2 = Shown ("Like 2", parent: votePanel);
+		vote.like3 = Shown ("Like 3", parent: votePanel);
+		vote.like4 = Shown ("Like 4", parent: votePanel);
 		vote.like1sp = MakeSprite ("liked");
 		vote.positionLeft = new Vector3 (-1, 0, 0);
 		vote.positionRight = new Vector3 (1, 0, 0);
@@ -138,16 +131,16 @@ public class ContestTests : GameTest
 		var girl = Obj ("Player girl");
 		var head = Obj ("Head", 0, 0, girl);
 		for (int i = 0; i < 11; i++)
-			Shown ("Head part " + i, head);
+			Shown ("Head part " + i, parent: head);
 		for (int i = 1; i < 12; i++)
-			Shown ("Part " + i, girl);
+			Shown ("Part " + i, parent: girl);
 		var other = Obj ("Other girl");
 		Obj ("Girls").AddComponent<girlRandom> ().girls = new [] { girl, other, Obj ("G2"), Obj ("G3"), Obj ("G4") };
 		var necklace = Obj ("Necklace slot", 0, 0, girl);
 		necklace.SetActive (false);
 		var carried = Obj ("Made necklace", 5, 5);
 		carried.tag = "mainItem";
-		Shown ("Gem", carried);
+		Shown ("Gem", parent: carried);
 		girl.SetActive (false);
 		var dress = girl.AddComponent<GirlsChangeOver> ();
 		dress.neklace = necklace;

@@ -11,12 +11,11 @@ public class DressUpTests : GameTest
 	{
 		MainCamera ();
 		Obj ("Items").AddComponent<AudioSource> ();
-		GameObject Part (string name) { var part = Obj (name, 3, 0); part.AddComponent<SpriteRenderer> (); return part; }
-		eyes = Part ("Eyes");
-		hairHead = Part ("Hair head");
-		hairTail = Part ("Hair tail");
-		dress = Part ("Dress");
-		wings = new [] { Part ("Wing 1"), Part ("Wing 2"), Part ("Wing 3") };
+		eyes = Shown ("Eyes", 3);
+		hairHead = Shown ("Hair head", 3);
+		hairTail = Shown ("Hair tail", 3);
+		dress = Shown ("Dress", 3);
+		wings = new [] { Shown ("Wing 1", 3), Shown ("Wing 2", 3), Shown ("Wing 3", 3) };
 		var hair = Box ("Hair 2", -2, 3).AddComponent<changeHair> ();
 		hair.SpriteHeadIcon = hairHead;
 		hair.SpriteTailIcon = hairTail;
@@ -75,8 +74,7 @@ public class DressUpTests : GameTest
 		Host.Step ();
 
 		Host.BeginScene ();
-		GameObject Part (string name) { var part = Obj (name); part.AddComponent<SpriteRenderer> (); return part; }
-		var pony = new [] { Part ("Eye"), Part ("Head"), Part ("Tail"), Part ("Dress"), Part ("Wing 1"), Part ("Wing 2"), Part ("Wing 3") };
+		var pony = new [] { Shown ("Eye"), Shown ("Head"), Shown ("Tail"), Shown ("Dress"), Shown ("Wing 1"), Shown ("Wing 2"), Shown ("Wing 3") };
 		var body = Obj ("Body");
 		var selection = Obj ("Selection");
 		selection.SetActive (false);

@@ -66,6 +66,14 @@ public abstract class GameTest : IDisposable
 		return go;
 	}
 
+	// An object showing a sprite.
+	protected static GameObject Shown (string name, float x = 0, float y = 0, GameObject parent = null, Sprite sprite = null)
+	{
+		var go = Obj (name, x, y, parent);
+		go.AddComponent<SpriteRenderer> ().sprite = sprite;
+		return go;
+	}
+
 	protected static Camera MainCamera ()
 	{
 		var go = Obj ("Main Camera");

@@ -16,13 +16,6 @@ public class JewelleryTests : GameTest
 		return sprite;
 	}
 
-	static GameObject Shown (string name, Sprite sprite = null, GameObject parent = null)
-	{
-		var go = Obj (name, 0, 0, parent);
-		go.AddComponent<SpriteRenderer> ().sprite = sprite;
-		return go;
-	}
-
 	// A UI button with an image and a click sound.
 	static T Button<T> (string name, Sprite image) where T : MonoBehaviour, new ()
 	{
@@ -70,13 +63,13 @@ public class JewelleryTests : GameTest
 		textureTabs.allScrollersToDisable = scrollers;
 		textureTabs.allObjects = new [] { gemTabs };
 
-		var nail = Shown ("Nail", Solid ("nail", 4, 4));
-		var mask = Shown ("Mask", Solid ("plain", 4, 4), nail);
-		var nug = Shown ("Nug", Solid ("round", 4, 4), mask);
+		var nail = Shown ("Nail", sprite: Solid ("nail", 4, 4));
+		var mask = Shown ("Mask", parent: nail, sprite: Solid ("plain", 4, 4));
+		var nug = Shown ("Nug", parent: mask, sprite: Solid ("round", 4, 4));
 		nug.AddComponent<PolygonCollider2D> ();
 		nug.AddComponent<changeTransparemtShape> ().allsprites = new [] { Solid ("round", 4, 4), Solid ("half", 8, 4, x => x < 4 ? 0 : 1) };
 		mask.AddComponent<maskapplying> ().nug = nug;
-		var outline = Shown ("Outline", Solid ("round line", 4, 10));
+		var outline = Shown ("Outline", sprite: Solid ("round line", 4, 10));
 		outline.AddComponent<changeTransparemtShape> ().allsprites = new [] { Solid ("round line", 4, 10), Solid ("half line", 4, 10) };
 		outline.AddComponent<ShowPixels> ();
 		var swatch = Button<changeColorMainGem> ("Blue", null);
@@ -92,7 +85,7 @@ public class JewelleryTests : GameTest
 		var texture = Button<changeTexture> ("Gold", Solid ("gold", 8, 4));
 		texture.maskApply = mask;
 		var stone = Button<instantiateStoneOnGem> ("Stone", null);
-		stone.stone = Shown ("Pearl", MakeSprite ("pearl"));
+		stone.stone = Shown ("Pearl", sprite: MakeSprite ("pearl"));
 		stone.mainGem = mainGem.transform;
 		var crown = Obj ("Necklace");
 		var done = Obj ("Done");

@@ -10,13 +10,6 @@ public class MakeupTests : GameTest
 	GameObject[] stickers;
 	AudioSource sound;
 
-	static GameObject Shown (string name, float x = 0, float y = 0)
-	{
-		var go = Obj (name, x, y);
-		go.AddComponent<SpriteRenderer> ();
-		return go;
-	}
-
 	static Sprite[] Sprites (string name) { return new [] { MakeSprite (name + " 0"), MakeSprite (name + " 1") }; }
 
 	// Ten categories: 0 to 6 fly with lerpToDestination, 7 is stickers, 8 lip gloss, 9 lipstick.
