@@ -267,9 +267,9 @@ namespace UnityEngine
 			return best;
 		}
 
-		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine, string method)
+		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine)
 		{
-			var co = new Coroutine { owner = owner, routine = routine, method = method };
+			var co = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add (co);
 			Advance (co);
 			return co;
@@ -293,7 +293,7 @@ namespace UnityEngine
 			if (co.wait is WaitForSeconds w)
 				co.resumeAt = time + w.seconds;
 			else if (co.wait is IEnumerator nested)
-				co.wait = StartCoroutine (co.owner, nested, null);
+				co.wait = StartCoroutine (co.owner, nested);
 			co.resumeFrame = frame + 1;
 		}
 
@@ -340,7 +340,7 @@ namespace UnityEngine
 
 		internal static void CancelInvokes (MonoBehaviour owner, string method)
 		{
-			invocations.RemoveAll (i => i.owner == owner && (method == null || i.method == method));
+			invocations.RemoveAll (i => i.owner == owner && i.method == method);
 		}
 
 		static void RunInvokes ()

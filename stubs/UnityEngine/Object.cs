@@ -129,7 +129,6 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public T GetComponent<T> () { return owner.GetComponent<T> (); }
@@ -162,24 +161,21 @@ namespace UnityEngine
 					Host.Refresh (owner);
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return isEnabled && owner.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, live, started;
 
-		public Coroutine StartCoroutine (IEnumerator routine) { return Host.StartCoroutine (this, routine, null); }
+		public Coroutine StartCoroutine (IEnumerator routine) { return Host.StartCoroutine (this, routine); }
 
 		public Coroutine StartCoroutine (string methodName)
 		{
 			var routine = (IEnumerator)Host.Call (this, methodName, null);
-			return routine == null ? null : Host.StartCoroutine (this, routine, methodName);
+			return routine == null ? null : Host.StartCoroutine (this, routine);
 		}
 
 		public void StopCoroutine (IEnumerator routine) { Host.StopCoroutines (co => co.owner == this && co.routine == routine); }
-		public void StopCoroutine (string methodName) { Host.StopCoroutines (co => co.owner == this && co.method == methodName); }
 
 		public void Invoke (string methodName, float time) { Host.Schedule (this, methodName, time, -1); }
 
@@ -188,7 +184,6 @@ namespace UnityEngine
 			Host.Schedule (this, methodName, time, repeatRate);
 		}
 
-		public void CancelInvoke () { Host.CancelInvokes (this, null); }
 		public void CancelInvoke (string methodName) { Host.CancelInvokes (this, methodName); }
 
 		public static void print (object message) { Debug.Log (message); }
@@ -304,7 +299,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string method;
 		internal object wait;
 		internal double resumeAt;
 		internal int resumeFrame;
