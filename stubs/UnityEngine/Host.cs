@@ -21,6 +21,7 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 		static bool loading;
 		static GameObject mouseTarget;
+		static string dataFolder;
 		internal static int frame;
 		internal static double time;
 
@@ -59,7 +60,9 @@ namespace UnityEngine
 			Input.Clear ();
 			SetScreen (720, 1280);
 			Application.isEditor = true;
-			Application.persistentDataPath = Directory.CreateTempSubdirectory ("player-").FullName;
+			if (dataFolder != null && Directory.Exists (dataFolder))
+				Directory.Delete (dataFolder, true);
+			Application.persistentDataPath = dataFolder = Directory.CreateTempSubdirectory ("player-").FullName;
 			PlayerPrefs.Unload ();
 			SceneManager.Clear ();
 			QuitRequested = false;
@@ -106,9 +109,11 @@ namespace UnityEngine
 					Call (b, "OnGUI", null);
 			RunCoroutines (true);
 
-			foreach (var o in doomed.ToArray ())
+			while (doomed.Count > 0) {
+				var o = doomed [0];
+				doomed.RemoveAt (0);
 				DestroyNow (o);
-			doomed.Clear ();
+			}
 			behaviours.RemoveAll (b => b.destroyed);
 			if (SceneManager.pending.HasValue) {
 				foreach (var go in objects.ToArray ())
