@@ -162,12 +162,18 @@ namespace UnityEngine
 			return c;
 		}
 
+		// The fields Unity saves with a script: public ones and those marked [SerializeField].
+		internal static bool IsSerialized (FieldInfo f)
+		{
+			return (f.IsPublic && !f.IsDefined (typeof (NonSerializedAttribute))) || f.IsDefined (typeof (SerializeField));
+		}
+
 		// Unity's serializer leaves no serialized array, list or string null.
 		static void SerializedDefaults (MonoBehaviour b)
 		{
 			for (var t = b.GetType (); t != typeof (MonoBehaviour); t = t.BaseType)
 				foreach (var f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (((f.IsPublic && !f.IsNotSerialized) || f.IsDefined (typeof (SerializeField))) && f.GetValue (b) == null) {
+					if (IsSerialized (f) && f.GetValue (b) == null) {
 						if (f.FieldType.IsArray)
 							f.SetValue (b, Array.CreateInstance (f.FieldType.GetElementType (), 0));
 						else if (f.FieldType == typeof (string) || (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition () == typeof (List<>)))

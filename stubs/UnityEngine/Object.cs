@@ -194,7 +194,7 @@ namespace UnityEngine
 			var copy = (MonoBehaviour)Activator.CreateInstance (GetType ());
 			for (var t = GetType (); t != typeof (MonoBehaviour); t = t.BaseType)
 				foreach (var f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic && !f.IsNotSerialized) || f.IsDefined (typeof (SerializeField)))
+					if (Host.IsSerialized (f))
 						f.SetValue (copy, CopyValue (f.GetValue (this)));
 			copy.isEnabled = isEnabled;
 			copy.owner = target;
