@@ -7,13 +7,11 @@ using UnityEngine;
 public static class Utility {
 
 	/// <summary>
-	/// True only on the frame the pointer goes down over the collider, while it is enabled on an
-	/// active object.
+	/// True only on the frame the pointer goes down over the collider; a disabled collider, or one
+	/// on an inactive object, overlaps nothing.
 	/// </summary>
 	public static bool isClicked_2D (Collider2D collider) {
-		if (collider == null || !collider.enabled || !collider.gameObject.activeInHierarchy)
-			return false;
-		return isTouchedDown () && collider.OverlapPoint (getPositionVector2 ());
+		return collider != null && isTouchedDown () && collider.OverlapPoint (getPositionVector2 ());
 	}
 
 	/// <summary>
