@@ -163,22 +163,31 @@ namespace UnityEngine
 		}
 
 		// The fields Unity saves with a script: public ones and those marked [SerializeField].
-		internal static bool IsSerialized (FieldInfo f)
+		internal static IEnumerable<FieldInfo> SerializedFields (Type script)
 		{
-			return (f.IsPublic && !f.IsDefined (typeof (NonSerializedAttribute))) || f.IsDefined (typeof (SerializeField));
+			for (var t = script; t != typeof (MonoBehaviour); t = t.BaseType)
+				foreach (var f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if ((f.IsPublic && !f.IsDefined (typeof (NonSerializedAttribute))) || f.IsDefined (typeof (SerializeField)))
+						yield return f;
 		}
 
 		// Unity's serializer leaves no serialized array, list or string null.
 		static void SerializedDefaults (MonoBehaviour b)
 		{
-			for (var t = b.GetType (); t != typeof (MonoBehaviour); t = t.BaseType)
-				foreach (var f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (IsSerialized (f) && f.GetValue (b) == null) {
-						if (f.FieldType.IsArray)
-							f.SetValue (b, Array.CreateInstance (f.FieldType.GetElementType (), 0));
-						else if (f.FieldType == typeof (string) || (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition () == typeof (List<>)))
-							f.SetValue (b, f.FieldType == typeof (string) ? "" : Activator.CreateInstance (f.FieldType));
-					}
+			foreach (var f in SerializedFields (b.GetType ()))
+				if (f.GetValue (b) == null)
+					f.SetValue (b, EmptyValue (f.FieldType));
+		}
+
+		static object EmptyValue (Type type)
+		{
+			if (type.IsArray)
+				return Array.CreateInstance (type.GetElementType (), 0);
+			if (type == typeof (string))
+				return "";
+			if (type.IsGenericType && type.GetGenericTypeDefinition () == typeof (List<>))
+				return Activator.CreateInstance (type);
+			return null;
 		}
 
 		// Brings each script of go and its children in line with its state: Awake once the

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -192,10 +191,8 @@ namespace UnityEngine
 		internal override Component CloneFor (GameObject target)
 		{
 			var copy = (MonoBehaviour)Activator.CreateInstance (GetType ());
-			for (var t = GetType (); t != typeof (MonoBehaviour); t = t.BaseType)
-				foreach (var f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (Host.IsSerialized (f))
-						f.SetValue (copy, CopyValue (f.GetValue (this)));
+			foreach (var f in Host.SerializedFields (GetType ()))
+				f.SetValue (copy, CopyValue (f.GetValue (this)));
 			copy.isEnabled = isEnabled;
 			copy.owner = target;
 			return copy;
