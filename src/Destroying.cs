@@ -19,10 +19,11 @@ public class Destroying : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if (GetComponent<Collider2D> ().bounds.Intersects (OtherObject.GetComponent<Collider2D> ().bounds))
+		// Only a bubble whose collider is still on counts: a disabled collider's bounds lie at the
+		// origin and would meet the shower there again.
+		if (GetComponent<Collider2D> ().enabled && GetComponent<Collider2D> ().bounds.Intersects (OtherObject.GetComponent<Collider2D> ().bounds))
 		{
 			Debug.Log (count);
-			// Disabling the collider stops the same object from being counted again.
 			GetComponent<Collider2D> ().enabled = false;
 			GetComponent<SpriteRenderer> ().enabled = false;
 			count += 1;

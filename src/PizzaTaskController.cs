@@ -64,9 +64,9 @@ public class PizzaTaskController : MonoBehaviour
 
     private void atOutEnd()
     {
-		// Only this pizza closing path adds to the completed total, so a failed closing also
-		// counts here.
-		CustomerController.totelTaskComplete++;
+		// The pizza is counted here, when its window closes, and only if it was finished.
+		if (CustomerController.isTaskComplete)
+			CustomerController.totelTaskComplete++;
 		CustomerController.isTaskOpen = false;
         Destroy(gameObject);
     }

@@ -8,12 +8,12 @@ public class BathTests : GameTest
 	{
 		Host.BeginScene ();
 		MainCamera ();
-		var pony = Box ("Pony", 0, 3);
+		var pony = Box ("Pony");
 		Box ("Soap", -2, -4).AddComponent<DragSafi> ().OtherObject = pony;
 		var shower = Box ("Shower", 2, -4);
 		shower.AddComponent<showerDrag> ().OtherObject = pony;
 		for (int i = 0; i < 9; i++) {
-			var bubble = Box ("Bubble", 0, 0);
+			var bubble = Box ("Bubble", 2 * (i % 3) - 2, 2 - 2 * (i / 3));
 			bubble.AddComponent<SpriteRenderer> ();
 			bubble.AddComponent<Destroying> ().OtherObject = shower;
 		}
@@ -28,13 +28,22 @@ public class BathTests : GameTest
 		Obj ("Photo").AddComponent<LoadPhotoScene> ().NextBtn = photoNext;
 		Host.EndScene ();
 		Host.Step ();
-		Drag (-2, -4, 0, 3);
+		Drag (-2, -4, 0, 0);
 		Assert.True (DragSafi.isSoap);
 		Assert.False (showerDrag.isShower);
 		Host.Steps (20);
 		Assert.True (GameObject.Find ("Soap").transform.position == new Vector3 (-2, -4, 0));
-		Drag (2, -4, 0, 3);
+		// The shower washes the bubbles row by row and rests over the pony at the origin.
+		Host.Press (ScreenAt (2, -4));
+		Host.Step ();
+		void Over (float x, float y) { Host.Move (ScreenAt (x, y)); Host.Step (); }
+		Over (-2, 2); Over (0, 2); Over (2, 2); Over (2, 0); Over (0, 0);
+		Host.Steps (10);
 		Assert.True (showerDrag.isShower);
+		Assert.False (Destroying.isBlue);
+		Over (-2, 0); Over (-2, -2); Over (0, -2); Over (2, -2);
+		Host.Release ();
+		Host.Step ();
 		Assert.True (Destroying.isBlue);
 		Assert.False (next.activeSelf);
 		Drag (-3, 5, -2, 4);

@@ -233,6 +233,7 @@ public class CafeTests : GameTest
 		Assert.True (p.window == null);
 		Assert.True (Flag (p.customer, "notHappy"));
 		Assert.False (Flag (p.customer, "happy"));
+		Assert.Equal (0, CustomerController.totelTaskComplete);
 	}
 
 	GameObject cup, button, jar, sugar, milk, coffeeTimer, coffeeWindow;
