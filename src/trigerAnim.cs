@@ -21,7 +21,7 @@ public class trigerAnim : MonoBehaviour {
         anim = GetComponent<Animator>();
         anim.SetTrigger("start");
         _transform = transform;
-        // Hidden after setup; the static references stay usable while inactive.
+        // Hidden after setup until PlayCheer shows it; the static references stay usable while inactive.
         gameObject.SetActive(false);
 	}
 
@@ -33,6 +33,7 @@ public class trigerAnim : MonoBehaviour {
 
     public static void PlayCheer()
     {
+        _transform.gameObject.SetActive(true);
         if (!play)
         {
             count = 0;

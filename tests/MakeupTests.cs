@@ -89,6 +89,7 @@ public class MakeupTests : GameTest
 		Assert.True (particles [0].activeSelf);
 		Assert.Equal ("cheer", sound.clip.name);
 		Assert.True (sound.isPlaying);
+		Assert.True (cheer.activeSelf);
 		Assert.True (cheer.transform.position == new Vector3 (1, 1, 0));
 	}
 

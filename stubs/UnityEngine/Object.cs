@@ -104,7 +104,8 @@ namespace UnityEngine
 
 		public T AddComponent<T> () where T : Component, new () { return Host.Add (this, new T ()); }
 
-		public void SendMessage (string methodName, object value = null) { Host.Send (this, methodName, value, true); }
+		// As in Unity, an inactive object gets no message (and so no animation event).
+		public void SendMessage (string methodName, object value = null) { if (activeInHierarchy) Host.Send (this, methodName, value, true); }
 
 		public static GameObject Find (string name)
 		{
