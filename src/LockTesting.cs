@@ -16,8 +16,9 @@ public class LockTesting : MonoBehaviour {
     {
         // Disabling the collider stops repeated taps from replaying the sound.
         GetComponent<Collider2D>().enabled = false;
-        StartCoroutine(Wait());
+        // Shown first, so that Wait can find it.
         Popup.SetActive(true);
+        StartCoroutine(Wait());
     }
 
     IEnumerator Wait()

@@ -48,9 +48,8 @@ public class DialogTests : GameTest
 		cross.gm = new [] { shown };
 		cross.gm1 = new [] { hidden };
 		cross.col = col;
-		var sound = Obj ("Popup");
-		sound.AddComponent<AudioSource> ();
-		var popup = Obj ("Lock popup");
+		var popup = Obj ("Popup");
+		popup.AddComponent<AudioSource> ();
 		popup.SetActive (false);
 		var lockButton = Box ("Lock", 2, -2);
 		lockButton.AddComponent<LockTesting> ().Popup = popup;
@@ -70,7 +69,7 @@ public class DialogTests : GameTest
 
 		Tap (2, -2);
 		Assert.True (popup.activeSelf);
-		Assert.True (sound.GetComponent<AudioSource> ().isPlaying);
+		Assert.True (popup.GetComponent<AudioSource> ().isPlaying);
 		Assert.False (lockButton.GetComponent<Collider2D> ().enabled);
 
 		ui.AddComponent<IsDB> ().Cross = panel;
