@@ -42,10 +42,11 @@ public class ShowPixels : MonoBehaviour
     }
 
     /// <summary>
-    /// Rebuilds the reveal texture from the sprite just put on the renderer.
+    /// Rebuilds the reveal texture from the sprite just put on the renderer; the bands start over.
     /// </summary>
     public void changeTexture()
     {
+        i = 0;
         OnEnable();
     }
 
@@ -122,11 +123,11 @@ public class ShowPixels : MonoBehaviour
     public IEnumerator Pixel()
     {
 
-        // Copies one band per frame from bottom to top.
+        // Copies one band per frame from bottom to top; the last band takes only the rows left.
         for (float i = 0; i < maskedSprite.height; i += jump)
         {
-            colorPixel = originalSpriteTexture.GetPixels(0, (int)i, maskedSprite.width, (int)jump);
-            maskedSprite.SetPixels(0, (int)i, maskedSprite.width, (int)jump, colorPixel);
+            colorPixel = originalSpriteTexture.GetPixels(0, (int)i, maskedSprite.width, Mathf.Min((int)jump, maskedSprite.height - (int)i));
+            maskedSprite.SetPixels(0, (int)i, maskedSprite.width, Mathf.Min((int)jump, maskedSprite.height - (int)i), colorPixel);
             maskedSprite.Apply();
             yield return null;
 
@@ -189,13 +190,14 @@ public class ShowPixels : MonoBehaviour
     }
 
     /// <summary>
-    /// Call once per step: hides the jump rows below i and stops once i is 5 or less.
+    /// Call once per step: hides the jump rows below i, skipping rows at or above the texture
+    /// height, and stops once i is 5 or less.
     /// </summary>
     public void PixelbyPixelReverse()
     {
         if (i > 5)
         {
-            for (float j = i - 1; j >= i - jump; j--)
+            for (float j = Mathf.Min((int)i, maskedSprite.height) - 1; j >= i - jump; j--)
             {
                 colorPixel = originalSpriteTexture.GetPixels(0, (int)j, maskedSprite.width, 1);
                 for (int k = 0; k < colorPixel.Length; k++)

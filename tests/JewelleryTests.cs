@@ -69,8 +69,8 @@ public class JewelleryTests : GameTest
 		nug.AddComponent<PolygonCollider2D> ();
 		nug.AddComponent<changeTransparemtShape> ().allsprites = new [] { Solid ("round", 4, 4), Solid ("half", 8, 4, x => x < 4 ? 0 : 1) };
 		mask.AddComponent<maskapplying> ().nug = nug;
-		var outline = Shown ("Outline", sprite: Solid ("round line", 4, 10));
-		outline.AddComponent<changeTransparemtShape> ().allsprites = new [] { Solid ("round line", 4, 10), Solid ("half line", 4, 10) };
+		var outline = Shown ("Outline", sprite: Solid ("round line", 4, 11));
+		outline.AddComponent<changeTransparemtShape> ().allsprites = new [] { Solid ("round line", 4, 11), Solid ("half line", 4, 11) };
 		outline.AddComponent<ShowPixels> ();
 		var swatch = Button<changeColorMainGem> ("Blue", null);
 		swatch.mainGem = mainGem;
@@ -112,6 +112,9 @@ public class JewelleryTests : GameTest
 		Assert.False (gemScroller.activeSelf);
 		Assert.Equal ("tab on", gemTab.GetComponent<SpriteRenderer> ().sprite.name);
 
+		var reveal = outline.GetComponent<ShowPixels> ();
+		for (int step = 0; step < 6; step++)
+			reveal.PixelbyPixel ();
 		shape.ChangeColor ();
 		Host.Step ();
 		Assert.Equal (1, AppController.mainGemShapeSelected);
@@ -121,6 +124,8 @@ public class JewelleryTests : GameTest
 		Assert.Equal (0.08f, nug.GetComponent<PolygonCollider2D> ().bounds.size.x, 4);
 		var line = outline.GetComponent<SpriteRenderer> ().sprite.texture;
 		Assert.Equal (0f, line.GetPixels () [0].a);
+		reveal.PixelbyPixel ();
+		Assert.Equal (1f, line.GetPixels () [0].a);
 		Assert.False (AppController.isMasked);
 
 		swatch.ChangeColor ();

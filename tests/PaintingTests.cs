@@ -51,14 +51,14 @@ public class PaintingTests : GameTest
 
 	static ShowPixels Picture (bool empty)
 	{
-		var texture = new Texture2D (4, 10);
-		var opaque = new Color[40];
+		var texture = new Texture2D (4, 11);
+		var opaque = new Color[44];
 		for (int i = 0; i < opaque.Length; i++)
 			opaque [i] = new Color (1, 0, 0, 1);
 		texture.SetPixels (opaque);
 		var go = Obj ("Picture");
 		go.SetActive (false);
-		go.AddComponent<SpriteRenderer> ().sprite = Sprite.Create (texture, new Rect (0, 0, 4, 10), new Vector2 (0.5f, 0.5f), 100);
+		go.AddComponent<SpriteRenderer> ().sprite = Sprite.Create (texture, new Rect (0, 0, 4, 11), new Vector2 (0.5f, 0.5f), 100);
 		var reveal = go.AddComponent<ShowPixels> ();
 		reveal.WantToEmpty = empty;
 		go.SetActive (true);
@@ -77,15 +77,25 @@ public class PaintingTests : GameTest
 	[Fact]
 	public void A_picture_is_revealed_from_the_bottom_and_hidden_from_the_top_in_bands ()
 	{
+		// Eleven rows in bands of two: the top band has one row.
 		var reveal = Picture (false);
 		Assert.All (RowAlpha (reveal), a => Assert.Equal (0f, a));
 		reveal.PixelbyPixel ();
 		reveal.PixelbyPixel ();
-		Assert.Equal (new [] { 1f, 1, 1, 1, 0, 0, 0, 0, 0, 0 }, RowAlpha (reveal));
+		Assert.Equal (new [] { 1f, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 }, RowAlpha (reveal));
+		for (int step = 0; step < 5; step++)
+			reveal.PixelbyPixel ();
+		reveal.PixelbyPixelReverse ();
+		Assert.Equal (new [] { 1f, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0 }, RowAlpha (reveal));
 
 		var hide = Picture (true);
 		Assert.All (RowAlpha (hide), a => Assert.Equal (1f, a));
 		hide.PixelbyPixelReverse ();
-		Assert.Equal (new [] { 1f, 1, 1, 1, 1, 1, 1, 1, 0, 0 }, RowAlpha (hide));
+		Assert.Equal (new [] { 1f, 1, 1, 1, 1, 1, 1, 1, 1, 0, 0 }, RowAlpha (hide));
+
+		var fill = Picture (false);
+		fill.StartFiling ();
+		Host.Steps (6);
+		Assert.All (RowAlpha (fill), a => Assert.Equal (1f, a));
 	}
 }
