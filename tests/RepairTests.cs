@@ -5,6 +5,7 @@ public class RepairTests : GameTest
 {
 	GameObject cleaner, home, hammerParent, hammer;
 	GameObject[] dust;
+	Animator blow;
 
 	void RepairScene (int dusty = 2)
 	{
@@ -29,9 +30,12 @@ public class RepairTests : GameTest
 		hammerParent = Obj ("Hammer parent");
 		hammerParent.AddComponent<AudioSource> ();
 		hammerParent.AddComponent<hamerParent> ();
+		blow = hammerParent.AddComponent<Animator> ();
 		hammer = Box ("Hammer", 3, -5, hammerParent);
 		hammer.AddComponent<hamerScript> ().scale = Vector3.one;
-		Obj ("Table").AddComponent<tableScript> ().repairObjects = 2;
+		var table = Box ("Table", 0, -1).AddComponent<tableScript> ();
+		table.repairObjects = 2;
+		table.hamer = hammerParent;
 		home = Obj ("Home");
 		home.SetActive (false);
 		Obj ("Ending").AddComponent<RepaingSceneEnding> ().home = home;
@@ -51,11 +55,16 @@ public class RepairTests : GameTest
 		Host.Steps (25);
 	}
 
+	// Drags the hammer onto the table; the blow clip plays its events once its trigger is set,
+	// and the hammer eases home.
 	void Repair ()
 	{
+		blow.SetBool ("hit", false);
 		Drag (3, -5, 0, -1, 2);
+		Assert.True (blow.GetBool ("hit"));
 		hammerParent.SendMessage ("StartAnim");
 		hammerParent.SendMessage ("EndAnim");
+		Host.Steps (20);
 	}
 
 	[Fact]
@@ -73,10 +82,10 @@ public class RepairTests : GameTest
 		Assert.True (RepaingSceneEnding.DustDone);
 		Assert.False (home.activeSelf);
 
-		Drag (3, -5, 0, -1, 2);
-		hammerParent.SendMessage ("StartAnim");
-		Assert.True (hammerParent.GetComponent<AudioSource> ().isPlaying);
-		hammerParent.SendMessage ("EndAnim");
+		Drag (3, -5, 3, -1, 2);
+		Host.Steps (20);
+		Assert.False (blow.GetBool ("hit"));
+		Repair ();
 		Assert.Equal (1, tableScript.RepairDoneCount);
 		Assert.False (RepaingSceneEnding.hamerDone);
 		Repair ();
@@ -106,8 +115,10 @@ public class RepairTests : GameTest
 	{
 		RepairScene ();
 		hammerParent.SendMessage ("StartAnim");
+		Assert.True (hammerParent.GetComponent<AudioSource> ().isPlaying);
 		Drag (3, -5, 0, -1, 2);
 		Assert.True (hammer.transform.position == new Vector3 (3, -5, 0));
+		Assert.False (blow.GetBool ("hit"));
 		hammerParent.SendMessage ("EndAnim");
 		Drag (3, -5, 0, -1, 2);
 		Assert.False (hammer.transform.position == new Vector3 (3, -5, 0));
