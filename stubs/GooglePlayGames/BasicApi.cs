@@ -13,6 +13,6 @@ namespace GooglePlayGames.OurUtils
 {
 	public static class Logger
 	{
-		public static void d (string msg) { UnityEngine.Debug.Log (" *** [Play Games Plugin] DEBUG: " + msg); }
+		public static void d (string msg) { UnityEngine.Debug.Log (msg); }
 	}
 }
