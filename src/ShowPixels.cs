@@ -126,8 +126,9 @@ public class ShowPixels : MonoBehaviour
         // Copies one band per frame from bottom to top; the last band takes only the rows left.
         for (float i = 0; i < maskedSprite.height; i += jump)
         {
-            colorPixel = originalSpriteTexture.GetPixels(0, (int)i, maskedSprite.width, Mathf.Min((int)jump, maskedSprite.height - (int)i));
-            maskedSprite.SetPixels(0, (int)i, maskedSprite.width, Mathf.Min((int)jump, maskedSprite.height - (int)i), colorPixel);
+            int rows = Mathf.Min((int)jump, maskedSprite.height - (int)i);
+            colorPixel = originalSpriteTexture.GetPixels(0, (int)i, maskedSprite.width, rows);
+            maskedSprite.SetPixels(0, (int)i, maskedSprite.width, rows, colorPixel);
             maskedSprite.Apply();
             yield return null;
 
