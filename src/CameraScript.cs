@@ -59,5 +59,6 @@ public class CameraScript : MonoBehaviour
         byte[] imageBytes = screenImage.EncodeToPNG();
 
         System.IO.File.WriteAllBytes(path, imageBytes);
+        Destroy(screenImage);
     }
 }

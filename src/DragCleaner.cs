@@ -51,9 +51,8 @@ public class DragCleaner : MonoBehaviour
             if (detected)
             {
                 gameObject.transform.position = new Vector3((Utility.getPositionVector2().x) + offset.x, (Utility.getPositionVector2().y) + offset.y, transform.position.z);
-                // Release is checked only on Ended, so a Canceled touch keeps the cleaner
-                // selected.
-                if (Utility.getTouched_Phase2D(0) == TouchPhase.Ended && detected)
+                // A touch the system cancels lets go of the cleaner as a release does.
+                if ((Utility.getTouched_Phase2D(0) == TouchPhase.Ended || Utility.getTouched_Phase2D(0) == TouchPhase.Canceled) && detected)
                 {
                     detected = false;
                     // Stops the AudioSource on this cleaner, not the one on the parent that wiping

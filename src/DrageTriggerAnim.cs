@@ -34,6 +34,8 @@ public class DrageTriggerAnim : MonoBehaviour {
 		{
 			if(!AppController.isDialogue)
 				if(Utility.isClicked_2D(GetComponent<Collider2D>()) && !isDone){
+				// Taken at rest only, so a grab during the glide back keeps the old home.
+				if(animTime >= 1.0f)
 				initialPosition = transform.position;
 				Utility.SoundPollInitCall();
 				animTime = 0;

@@ -72,7 +72,7 @@ public class FruitOnJug : MonoBehaviour {
 			}
 		}
 
-		if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended) {
+		if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended || Utility.getTouched_Phase2D (0) == TouchPhase.Canceled) {
 
 			if ( detected){
 

@@ -60,7 +60,7 @@ public class LipStickAnim : MonoBehaviour {
 			transform.localScale = new Vector3(Mathf.Lerp(0.5f,1f,animTime), Mathf.Lerp(0.5f,1f,animTime),1);
 		}
 	}
-	void OnDiable(){
+	void OnDisable(){
 		transform.position = startPosition;
 	}
 }

@@ -53,7 +53,7 @@ public class StickersAnim : MonoBehaviour {
 			transform.localScale = new Vector3(Mathf.Lerp(0.5f,1f,animTime), Mathf.Lerp(0.5f,1f,animTime),1);
 		}
 	}
-	void OnDiable(){
+	void OnDisable(){
 		transform.position = startPosition;
 	}
 }

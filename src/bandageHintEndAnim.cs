@@ -34,7 +34,7 @@ public class bandageHintEndAnim : MonoBehaviour {
 				// After this object hides, the hand child takes over its sprite.
 				ChiledHandAnim.GetComponent<SpriteRenderer>().sprite = GetComponent<SpriteRenderer>().sprite;
 			}
-			transform.localPosition = new Vector3(Mathf.Lerp(startPosition.x,endPosition.x,animTime), Mathf.Lerp(startPosition.y,endPosition.y,animTime), transform.position.z );
+			transform.localPosition = new Vector3(Mathf.Lerp(startPosition.x,endPosition.x,animTime), Mathf.Lerp(startPosition.y,endPosition.y,animTime), transform.localPosition.z );
 		}
 	}
 	void ActiveHand(){

@@ -50,7 +50,7 @@ public class lerpToDestination : MonoBehaviour {
 		transform.localScale = new Vector3(Mathf.Lerp(0.2f,1f,animTime), Mathf.Lerp(0.2f,1f,animTime),1);
 		}
 	}
-	void OnDiable(){
+	void OnDisable(){
 		transform.position = startPosition;
 	}
 }

@@ -43,7 +43,7 @@ public class startAnim : MonoBehaviour
 		}
 		
 	}
-	void OnDiable ()
+	void OnDisable ()
 	{
 		transform.position = startPosition;
 

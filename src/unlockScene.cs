@@ -33,6 +33,7 @@ public class unlockScene : MonoBehaviour
                     IsWorkDone[i]= false;
                 }
 	            isSceneComplete= false;
+	            count = 0;
             }
 	    }
 	}
@@ -47,6 +48,7 @@ public class unlockScene : MonoBehaviour
             IsWorkDone[i]= false;
         }
         isSceneComplete= false;
+        count = 0;
     }
 
 
