@@ -48,7 +48,7 @@ public class GalleryScript : MonoBehaviour
         PonyBody.gameObject.SetActive(false);
         Closebtn.gameObject.SetActive(true);
 
-        // Destroys the old thumbnails and shrinks the scroller by 10 width and 5 x for each one;
+        // Destroys the old thumbnails with their textures and shrinks the scroller by 10 width and 5 x for each one;
         // PosXOffset moves back 9 per thumbnail.
         foreach (Transform fileimage in ParentScroller.transform)
         {
@@ -59,7 +59,9 @@ public class GalleryScript : MonoBehaviour
             ParentScroller.GetComponent<RectTransform>().anchoredPosition = new Vector2(ScrollerXoffset -= ScrollerXNegVal, -3.5763e-07f);
             ParentScroller.GetComponent<RectTransform>().sizeDelta = new Vector2(ScrollerWidthOffset -= ScrollerWidthNegVal, fixheight);
             // Destroy is deferred, so iterating over the children here still visits every one of
-            // them.
+            // them. A thumbnail's texture was made here and goes with it.
+            if (fileimage.GetComponent<RawImage>() != null)
+                Destroy(fileimage.GetComponent<RawImage>().texture);
             Destroy(fileimage.gameObject);
         }
 

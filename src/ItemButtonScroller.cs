@@ -75,7 +75,8 @@ public class ItemButtonScroller : MonoBehaviour
 	void Update()
 	{
 
-		if(Input.GetMouseButtonDown(0))
+		// With no touches (the editor), a mouse press is the tap; touches are handled below.
+		if(Input.touchCount == 0 && !AppController.isDialogue && Input.GetMouseButtonDown(0))
 		{
 			
 			bool isInside = IsTouchInsideList((Vector2)Input.mousePosition);
@@ -85,6 +86,7 @@ public class ItemButtonScroller : MonoBehaviour
 			{
 				selectedItemIndex = TouchToRowIndex((Vector2)Input.mousePosition);
 				print (" SELECTED INDEX ---- " + selectedItemIndex);
+				if(selectedItemIndex > -1)
 				onItemClicked(selectedItemIndex);
 
 			}
@@ -118,7 +120,7 @@ public class ItemButtonScroller : MonoBehaviour
 						scrollBarPosition.x -= frameVelocity * Time.deltaTime;
 					}
 					
-					if(t >=inertiaDuration)
+					if(t >=1)
 					scrollVelocity =0;
 				}
 				return;
@@ -363,8 +365,8 @@ public class ItemButtonScroller : MonoBehaviour
 	#endregion
 
 	/// <summary>
-	/// Maps a screen point to an item index in the layout's order. Input y starts at the bottom, so
-	/// it is flipped into GUI coordinates first.
+	/// Maps a screen point to an item index in the layout's order, or -1 past the last item. Input y
+	/// starts at the bottom, so it is flipped into GUI coordinates first.
 	/// </summary>
 	int TouchToRowIndex(Vector2 touchPos)
 	{
@@ -389,7 +391,9 @@ public class ItemButtonScroller : MonoBehaviour
 		index =  Mathf.Min(index,(int)itemsIn_axis.y-1);
 		yindex = Mathf.Min(yindex,(int)itemsIn_axis.x-1);
 		
-		return (index*(int)itemsIn_axis.x)+yindex;
+		// An empty cell in a part-filled last line is no item.
+		int item = (index*(int)itemsIn_axis.x)+yindex;
+		return item < totalItems ? item : -1;
 	}
 
 	/// <summary>

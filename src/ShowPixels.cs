@@ -110,7 +110,9 @@ public class ShowPixels : MonoBehaviour
 
     public void LoadDumySpriteAndFiiling()
     {
-        // Rebuilds the transparent copy first, so the fill can be replayed.
+        // Puts the source sprite back and rebuilds the transparent copy from it, so the fill can be
+        // replayed.
+        GetComponent<SpriteRenderer>().sprite = originalSprite;
         CreateDummySprite();
         StartFiling();
     }
@@ -138,14 +140,15 @@ public class ShowPixels : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides bands from the top down, one per frame, clearing alpha row by row.
+    /// Hides bands from the top down, one per frame, clearing alpha row by row: the jump rows
+    /// below i, down to row 0.
     /// </summary>
     public IEnumerator PixelrReverse()
     {
         for (float i = maskedSprite.height; i > 0; i -= jump)
         {
 
-            for (int x = (int)i; x > i - jump; x--)
+            for (int x = (int)i - 1; x >= i - jump && x >= 0; x--)
             {
                 colorPixel = originalSpriteTexture.GetPixels(0, x, maskedSprite.width, 1);
                 for (int j = 0; j < colorPixel.Length; j++)

@@ -42,10 +42,10 @@ public class btnResultClick : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Utility.isClicked_2D(GetComponent<Collider2D>())){
+		if(isClickAllow && Utility.isClicked_2D(GetComponent<Collider2D>())){
 			BotomRate[RateCount].GetComponent<SpriteRenderer>().sprite = blueTumb;
-			// Each click advances one step, so RateCount must stay below the lengths of BotomRate,
-			// Indexex and both sides.
+			// One click per showing: isClickAllow, set in Awake, is cleared below, so RateCount
+			// stays within BotomRate, Indexex and both sides.
 			RateCount++;
 			RightSide[Indexex[RateCount]].SetActive(true);
 			LeftSide[Indexex[RateCount]].SetActive(true);

@@ -30,9 +30,10 @@ public class girlRandom : MonoBehaviour {
 
 	public GameObject[] shuffleArray(GameObject[] newArray){
 
-		for (int i = 0; i < newArray.Length; i++) {
+		// Starts at 1: index 0 is the player's girl and stays there.
+		for (int i = 1; i < newArray.Length; i++) {
 			GameObject temp = newArray[i];
-			// Range(i, Length) lets an element stay put, so every order is equally likely.
+			// Range(i, Length) lets an element stay put, so every order of the rest is equally likely.
 			int random = Random.Range(i,newArray.Length);
 			newArray[i] = newArray[random];
 			newArray[random] = temp;

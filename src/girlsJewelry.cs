@@ -70,15 +70,22 @@ public class girlsJewelry : MonoBehaviour {
         }
         if (AppController.isbraslate)
         {
-            // Bracelets reuse no item: every mainItem is destroyed, including the one used by
-            // earlier slots.
+            // Every other mainItem is destroyed; the one in use goes on the wrist.
             des = GameObject.FindGameObjectsWithTag("mainItem");
 
             for(int i = 0; i<des.Length;i++)
             {
+                if (des[i] != mainObj)
                 Destroy(des[i]);
             }
-            
+            mainObj.transform.parent = braslates.transform;
+            braslates.SetActive(true);
+            braslates.transform.localPosition = brelatePos;
+            braslates.transform.localScale = brelateSacle;
+            mainObj.transform.localScale = new Vector3(1, 1, 1);
+            mainObj.transform.localPosition = new Vector3(0, 0, 0);
+            mainObj.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sortingLayerID = 4;
+
         }
         if (AppController.isHairPin)
         {

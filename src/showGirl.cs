@@ -73,7 +73,7 @@ public class showGirl : MonoBehaviour
 		if (votingDone == true)
 		{
 			animTime += Time.deltaTime;
-			if (animTime > 1f) {
+			if (animTime > 0f) {
 				contestOver = true;
 			}
 		}
@@ -85,12 +85,15 @@ public class showGirl : MonoBehaviour
             if (animTime > 1f)
             {
                 count = 0;
+                if (AppController.isMusic)
+                {
+                    like1.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+                }
                 nextObj.SetActive(true);
                 myObj.SetActive(false);
 
 			}
 				
-			like1.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
 			girl1.transform.position = new Vector3 (Mathf.Lerp (positionLeft.x, positionLeftStart.x, animTime), Mathf.Lerp (positionLeft.y,positionLeftStart.y , animTime), transform.position.z);
 			girl2.transform.position =  new Vector3 (Mathf.Lerp (positionRight.x, positionRightStart.x, animTime), Mathf.Lerp (positionRight.y,positionRightStart.y , animTime), transform.position.z);
 		}

@@ -13,7 +13,9 @@ public class ContestTests : GameTest
 			girls [i] = Obj ("Girl " + i);
 			girls [i].SetActive (false);
 		}
-		Obj ("Girls").AddComponent<girlRandom> ().girls = girls;
+		var player = girls [0];
+		var random = Obj ("Girls").AddComponent<girlRandom> ();
+		random.girls = girls;
 		var startPanel = Obj ("Start");
 		var votePanel = Obj ("Vote");
 		var resultPanel = Obj ("Result");
@@ -61,7 +63,7 @@ public class ContestTests : GameTest
 		Host.EndScene ();
 		Host.Step ();
 
-		var player = girlRandom.canidate [0];
+		Assert.Same (player, girlRandom.canidate [0]);
 		Assert.True (player.activeSelf);
 		Assert.NotEqual (girlRandom.girl1Index, girlRandom.girl2Index);
 		Tap (2, -5);
@@ -72,9 +74,18 @@ public class ContestTests : GameTest
 		Host.Steps (55);
 		Assert.True (girlRandom.canidate [1].activeSelf && girlRandom.canidate [3].activeSelf);
 		for (int v = 1; v <= 4; v++) {
+			if (v == 4)
+				Host.Steps (50);
 			Tap (v % 2 == 0 ? 2 : -2, -3);
 			Assert.Equal (v, showGirl.count);
 			Assert.Equal ("liked", (v == 1 ? vote.like1 : v == 2 ? vote.like2 : v == 3 ? vote.like3 : vote.like4).GetComponent<SpriteRenderer> ().sprite?.name);
+			if (v == 4) {
+				// The last pair, in place, slides back out before the result shows.
+				Host.Step (0.5f);
+				float x = vote.girl1.transform.position.x;
+				Assert.True (x < -1 && x > -5);
+				Assert.True (votePanel.activeSelf);
+			}
 			Host.Steps (3, 0.75f);
 		}
 		Assert.False (votePanel.activeSelf);
@@ -87,6 +98,8 @@ public class ContestTests : GameTest
 		Assert.True ((place == 0 ? result.d1 : place == 1 ? result.d3 : result.d2).GetComponent<Animator> ().enabled);
 		Assert.Equal (3, PlayerPrefs.GetInt ("levels"));
 		Assert.True (result.homeButton.activeSelf);
+		for (int n = 0; n < 20; n++)
+			Assert.Same (player, random.shuffleArray (girls) [0]);
 	}
 
 	[Fact]
@@ -187,6 +200,16 @@ public class ContestTests : GameTest
 		Assert.Equal ("Ear 1", carried.transform.parent.name);
 		Assert.Equal ("Made necklace(Clone)", jewelry.ear2.transform.GetChild (0).name);
 		Assert.Equal (4, jewelry.ear2.transform.GetChild (0).GetChild (0).GetComponent<SpriteRenderer> ().sortingLayerID);
+
+		slots.SetActive (false);
+		AppController.isEaring = false;
+		AppController.isbraslate = true;
+		jewelry.braslates.SetActive (false);
+		slots.SetActive (true);
+		Host.Step ();
+		Assert.True (carried != null);
+		Assert.Equal ("Wrist", carried.transform.parent.name);
+		Assert.True (jewelry.braslates.activeSelf);
 	}
 
 	[Fact]
@@ -214,6 +237,10 @@ public class ContestTests : GameTest
 		Assert.Equal ("blue thumb", rate.BotomRate [1].GetComponent<SpriteRenderer> ().sprite.name);
 		Assert.Equal (2, btnResultClick.RateCount);
 		Assert.True (rate.LeftSide [2].activeSelf && rate.RightSide [2].activeSelf);
+		for (int n = 0; n < 3; n++)
+			Tap (0, 0);
+		Assert.Equal (2, btnResultClick.RateCount);
+		Assert.False (rate.LeftSide [3].activeSelf);
 	}
 
 	[Fact]

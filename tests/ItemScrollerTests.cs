@@ -130,4 +130,38 @@ public class ItemScrollerTests : GameTest
 		Host.Step ();
 		Assert.Equal (0f, list.scrollBarPosition.x);
 	}
+
+	// Counts the items a plain list reports.
+	class Picks : MonoBehaviour
+	{
+		public int count;
+		void IndexRecieved (int index) { count++; }
+	}
+
+	[Fact]
+	public void A_tap_reports_its_item_once_and_a_drag_an_empty_cell_or_an_open_dialogue_none ()
+	{
+		// Five items in two rows of three: the third cell of the second row is empty.
+		Host.BeginScene ();
+		var picks = Obj ("Picks").AddComponent<Picks> ();
+		List (picks.gameObject, false).parallelItems = 2;
+		Host.EndScene ();
+		Host.Step ();
+		TapAt (Item (1));
+		Assert.Equal (1, picks.count);
+		TapAt (new Vector2 (280, 1280 - 170));
+		Assert.Equal (1, picks.count);
+		Host.Press (Item (0));
+		Host.Step ();
+		for (int i = 1; i <= 5; i++) {
+			Host.Move (Item (0) + new Vector2 (40 * i, 0));
+			Host.Step ();
+		}
+		Host.Release ();
+		Host.Step ();
+		Assert.Equal (1, picks.count);
+		AppController.isDialogue = true;
+		TapAt (Item (1));
+		Assert.Equal (1, picks.count);
+	}
 }

@@ -97,5 +97,15 @@ public class PaintingTests : GameTest
 		fill.StartFiling ();
 		Host.Steps (6);
 		Assert.All (RowAlpha (fill), a => Assert.Equal (1f, a));
+
+		var replay = Picture (false);
+		replay.LoadDumySpriteAndFiiling ();
+		Host.Steps (6);
+		Assert.All (RowAlpha (replay), a => Assert.Equal (1f, a));
+
+		var wipe = Picture (true);
+		wipe.StartCoroutine (wipe.PixelrReverse ());
+		Host.Steps (6);
+		Assert.All (RowAlpha (wipe), a => Assert.Equal (0f, a));
 	}
 }

@@ -77,12 +77,14 @@ public class PhotoTests : GameTest
 		Assert.False (g.PonyBody.activeSelf);
 		Assert.True (g.ScrollObject.activeSelf);
 
+		var thumbnail = scroller.transform.GetChild (0).GetComponent<RawImage> ().texture;
 		Tap (2, 0);
 		Assert.True (g.PonyBody.activeSelf);
 		Assert.False (g.ScrollObject.activeSelf);
 		Assert.True (gallery.GetComponent<SpriteRenderer> ().enabled);
 		Tap (-2, 0);
 		Assert.Equal (new [] { "Image_3", "Image_1" }, Names (scroller));
+		Assert.True (thumbnail == null);
 	}
 
 	static string[] Names (GameObject parent)
