@@ -48,8 +48,8 @@ public class GalleryScript : MonoBehaviour
         PonyBody.gameObject.SetActive(false);
         Closebtn.gameObject.SetActive(true);
 
-        // Destroys the old thumbnails with their textures and shrinks the scroller by 10 width and 5 x for each one;
-        // PosXOffset moves back 9 per thumbnail.
+        // Destroys the old thumbnails with their textures and shrinks the scroller by 10 width and
+        // 5 x for each one; PosXOffset moves back 9 per thumbnail.
         foreach (Transform fileimage in ParentScroller.transform)
         {
             posXNegValue = 9f;

@@ -151,14 +151,8 @@ public class ItemScrollerTests : GameTest
 		Assert.Equal (1, picks.count);
 		TapAt (new Vector2 (280, 1280 - 170));
 		Assert.Equal (1, picks.count);
-		Host.Press (Item (0));
-		Host.Step ();
-		for (int i = 1; i <= 5; i++) {
-			Host.Move (Item (0) + new Vector2 (40 * i, 0));
-			Host.Step ();
-		}
-		Host.Release ();
-		Host.Step ();
+		// From item 0 (world -3, 5.8) 200 px to the right.
+		Drag (-3, 5.8f, -1, 5.8f);
 		Assert.Equal (1, picks.count);
 		AppController.isDialogue = true;
 		TapAt (Item (1));
