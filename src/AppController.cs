@@ -9,15 +9,8 @@ public class AppController : MonoBehaviour {
 	public static bool isSound = true;
 	public static bool isMusic = true;
 
-	/// <summary>
-	/// One flag under both names: crossingDialog clears _isDialogue, every other script reads
-	/// isDialogue.
-	/// </summary>
-	public static bool _isDialogue;
-	public static bool isDialogue {
-		get { return _isDialogue; }
-		set { _isDialogue = value; }
-	}
+	// Raised while a dialog shows (CloseDialog); drags and scrollers wait for it.
+	public static bool isDialogue;
 
 	// Outfit made in the dress-up, worn in the contest.
 	public static bool isCompleteDress, isShirt, isSkirt, isTights, isGlasses, isShoes;

@@ -19,7 +19,7 @@ public class crossingDialog : MonoBehaviour
         if (Utility.isClicked_2D(GetComponent<Collider2D>()))
         {
             Dialog.SetActive(false);
-            AppController._isDialogue = false;
+            AppController.isDialogue = false;
             bar.SetActive(true);
 
         }
