@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Draggable cleaner; isClkeanerSelected tells the dust objects that it is being held.
+/// Draggable cleaner; isCleanerSelected tells the dust objects that it is being held.
 /// </summary>
 public class DragCleaner : MonoBehaviour
 {
     bool detected;
-    public static bool isClkeanerSelected=false;
+    public static bool isCleanerSelected=false;
     Vector3 initialPosition;
     Vector2 offset;
     Vector3 initialSize;
@@ -22,7 +22,7 @@ public class DragCleaner : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        isClkeanerSelected = false;
+        isCleanerSelected = false;
         initialPosition = transform.position;
         initialSize = transform.localScale;
     }
@@ -46,7 +46,7 @@ public class DragCleaner : MonoBehaviour
                 offset = new Vector2(gameObject.transform.position.x - Utility.getPositionVector2().x, gameObject.transform.position.y - Utility.getPositionVector2().y);
                 detected = true;
                 transform.localScale = scale;
-                isClkeanerSelected = true;
+                isCleanerSelected = true;
             }
             if (detected)
             {
@@ -58,7 +58,7 @@ public class DragCleaner : MonoBehaviour
                     // Stops the AudioSource on this cleaner, not the one on the parent that wiping
                     // started.
                     GetComponent<AudioSource>().Stop();
-                    isClkeanerSelected = false;
+                    isCleanerSelected = false;
                 }
 
             }

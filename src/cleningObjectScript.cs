@@ -64,7 +64,7 @@ public class cleningObjectScript : MonoBehaviour
             
         }
         // The first child is a hint that shows while the cleaner is held over a dirty object.
-        if (DragCleaner.isClkeanerSelected && !isDone)
+        if (DragCleaner.isCleanerSelected && !isDone)
         {
             transform.GetChild(0).gameObject.SetActive(true);
         }
