@@ -32,7 +32,7 @@ public class AppController : MonoBehaviour {
 	// Scenes played, read by the contest.
 	public static bool RjScene, briririoScene, dalvobexScene;
 	public static bool showGameLoopEnd;
-	public static int LooopingScene;
+	public static int LoopingScene;
 
 	// Unlocks: nothing in the game sets isPurchased, so locked items stay locked until enough
 	// games (gamePlayed) are played.

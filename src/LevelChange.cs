@@ -54,7 +54,7 @@ public class LevelChange : MonoBehaviour {
         {
             Application.LoadLevel(LevelNumber);
             // The assignment after LoadLevel still runs in this same call.
-            AppController.LooopingScene = forLoopGameOnly;
+            AppController.LoopingScene = forLoopGameOnly;
             
         }
        

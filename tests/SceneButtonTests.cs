@@ -102,7 +102,7 @@ public class SceneButtonTests : GameTest
 		Assert.Equal (1f, button.transform.localScale.x, 3);
 		Host.Step ();
 		Assert.Equal (8, SceneIndex);
-		Assert.Equal (3, AppController.LooopingScene);
+		Assert.Equal (3, AppController.LoopingScene);
 	}
 
 	[Fact]
