@@ -22,7 +22,7 @@ public class cleningObjectScript : MonoBehaviour
     private void OnEnable()
     {
         // In customise mode the object moves to its alternative position.
-        if (itemSelection._isCoutomize) {
+        if (itemSelection._isCustomize) {
             transform.localPosition = newPosition;
         }
         isCleaning = false;

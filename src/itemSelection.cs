@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds _isCoutomize; in customise mode the dusty objects (cleningObjectScript) take their
+/// Holds _isCustomize; in customise mode the dusty objects (cleningObjectScript) take their
 /// alternative positions.
 /// </summary>
 public class itemSelection : MonoBehaviour {
-	public static bool _isCoutomize;
+	public static bool _isCustomize;
 }
