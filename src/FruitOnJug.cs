@@ -16,7 +16,7 @@ public class FruitOnJug : MonoBehaviour {
 	public GameObject jugFruit;
 	public int taskNo;
 	public int upLayer;
-	int defualtLayer;
+	int defaultLayer;
 	public float speed = 0.1f;
 	public GameObject hint;
 	public GameObject hint2;
@@ -26,7 +26,7 @@ public class FruitOnJug : MonoBehaviour {
 	void Awake () {
 	
 		initialPosition  = gameObject.transform.localPosition;
-		defualtLayer = GetComponent<SpriteRenderer> ().sortingOrder;
+		defaultLayer = GetComponent<SpriteRenderer> ().sortingOrder;
 	}
 
 	void Start () {
@@ -99,7 +99,7 @@ public class FruitOnJug : MonoBehaviour {
 			// Snaps exactly home and restores the sort order once the return ends.
 			if(timeTaken > 1){
 
-				GetComponent<SpriteRenderer> ().sortingOrder = defualtLayer;
+				GetComponent<SpriteRenderer> ().sortingOrder = defaultLayer;
 				gameObject.transform.localPosition = initialPosition;
 				timeTaken = 0;
 				isTouchEnd = false;

@@ -15,7 +15,7 @@ public class KetchUpOnCrust : MonoBehaviour {
 	public GameObject otherItem;
 	public int taskNo;
 	public int upLayer;
-	int defualtLayer;
+	int defaultLayer;
 	public float speed = 0.1f;
 	public GameObject hint;
 
@@ -24,7 +24,7 @@ public class KetchUpOnCrust : MonoBehaviour {
 	void Awake () {
 	
 		initialPosition = gameObject.transform.localPosition;
-		defualtLayer = GetComponent<SpriteRenderer> ().sortingOrder;
+		defaultLayer = GetComponent<SpriteRenderer> ().sortingOrder;
 	}
 
 	void Start () {
@@ -94,7 +94,7 @@ public class KetchUpOnCrust : MonoBehaviour {
 			
 			if(timeTaken > 1){
 				
-				GetComponent<SpriteRenderer> ().sortingOrder = defualtLayer;
+				GetComponent<SpriteRenderer> ().sortingOrder = defaultLayer;
 				gameObject.transform.localPosition = initialPosition;
 				timeTaken = 0;
 				isTouchEnd = false;

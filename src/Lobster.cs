@@ -10,7 +10,7 @@ public class Lobster : MonoBehaviour {
 	public GameObject crustCollider;
 	public int taskNo;
 	public int upLayer;
-	int defualtLayer;
+	int defaultLayer;
 	public GameObject hint;
 	public GameObject parent;
 	
@@ -18,7 +18,7 @@ public class Lobster : MonoBehaviour {
 	
 	void Awake () {
 		
-		defualtLayer = GetComponent<SpriteRenderer> ().sortingOrder;
+		defaultLayer = GetComponent<SpriteRenderer> ().sortingOrder;
 	}
 	
 	void Start () {
@@ -85,7 +85,7 @@ public class Lobster : MonoBehaviour {
 						// Returns the crust collider to z 0 when the drag ends.
 						crustCollider.transform.localPosition = new Vector3 (crustCollider.transform.localPosition.x, crustCollider.transform.localPosition.y, 0f);
 						
-						GetComponent<SpriteRenderer>().sortingOrder = defualtLayer;
+						GetComponent<SpriteRenderer>().sortingOrder = defaultLayer;
 						detected = false;
 					}
 					

@@ -10,7 +10,7 @@ public class Meat : MonoBehaviour {
 	public GameObject crustCollider;
 	public int taskNo;
 	public int upLayer;
-	int defualtLayer;
+	int defaultLayer;
 	public GameObject hint;
 	public GameObject parent;
 
@@ -18,7 +18,7 @@ public class Meat : MonoBehaviour {
 
 	void Awake () {
 	
-		defualtLayer = GetComponent<SpriteRenderer> ().sortingOrder;
+		defaultLayer = GetComponent<SpriteRenderer> ().sortingOrder;
 	}
 
 	void Start () {
@@ -84,7 +84,7 @@ public class Meat : MonoBehaviour {
 						
 						crustCollider.transform.localPosition = new Vector3 (crustCollider.transform.localPosition.x, crustCollider.transform.localPosition.y, 0f);
 						
-						GetComponent<SpriteRenderer>().sortingOrder = defualtLayer;
+						GetComponent<SpriteRenderer>().sortingOrder = defaultLayer;
 						detected = false;
 					}
 

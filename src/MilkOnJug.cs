@@ -19,7 +19,7 @@ public class MilkOnJug : MonoBehaviour {
     public int taskNo;
 
     public int upLayer;
-    int defualtLayer;
+    int defaultLayer;
 
     public GameObject hint;
 
@@ -28,7 +28,7 @@ public class MilkOnJug : MonoBehaviour {
     {
         initialPosition = gameObject.transform.localPosition;
         // Captured in Awake so the original order can be restored after the return slide.
-        defualtLayer = GetComponent<SpriteRenderer>().sortingOrder;
+        defaultLayer = GetComponent<SpriteRenderer>().sortingOrder;
     }
 
 	void Start () {
@@ -94,7 +94,7 @@ public class MilkOnJug : MonoBehaviour {
             // Snap exactly to the start so float drift in timeTaken never leaves an offset.
             if (timeTaken > 1)
             {
-                GetComponent<SpriteRenderer>().sortingOrder = defualtLayer;
+                GetComponent<SpriteRenderer>().sortingOrder = defaultLayer;
                 gameObject.transform.localPosition = initialPosition;
                 timeTaken = 0;
                 isTouchEnd = false;
