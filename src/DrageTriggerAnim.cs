@@ -5,7 +5,7 @@ public class DrageTriggerAnim : MonoBehaviour {
 
 	public GameObject triggerAnimObject;
 	public GameObject Animator;
-	private SpriteRenderer sprendrer_TriggerAnimObject;
+	private SpriteRenderer triggerAnimRenderer;
 	private bool detected;
 	private Vector2 offset;
 	private Vector3 initialPosition;
@@ -23,9 +23,9 @@ public class DrageTriggerAnim : MonoBehaviour {
 		initialPosition = transform.position;
 		initialScale = transform.localScale;
 		isDone = false;
-		sprendrer_TriggerAnimObject = triggerAnimObject.GetComponent<SpriteRenderer> ();
-		sprendrer_TriggerAnimObject.enabled = false;
-		sprendrer_TriggerAnimObject.color = new Color(1f,1f,1f,0.5f);
+		triggerAnimRenderer = triggerAnimObject.GetComponent<SpriteRenderer> ();
+		triggerAnimRenderer.enabled = false;
+		triggerAnimRenderer.color = new Color(1f,1f,1f,0.5f);
 	}
 	
 	// Update is called once per frame
@@ -45,7 +45,7 @@ public class DrageTriggerAnim : MonoBehaviour {
 				offset = new Vector2(transform.position.x -  Utility.getPositionVector2().x, transform.position.y - Utility.getPositionVector2().y);
 				detected = true;
 				goToInitial = true;
-				sprendrer_TriggerAnimObject.enabled = true;
+				triggerAnimRenderer.enabled = true;
 				if(AppController.isSound)
 				GetComponent<AudioSource> ().Play ();
 			}
@@ -56,7 +56,7 @@ public class DrageTriggerAnim : MonoBehaviour {
 				if(GetComponent<Collider2D>().bounds.Intersects(triggerAnimObject.GetComponent<Collider2D>().bounds))
 				{
 					this.gameObject.SetActive(false);
-					sprendrer_TriggerAnimObject.color = new Color(1f,1f,1f,1f);
+					triggerAnimRenderer.color = new Color(1f,1f,1f,1f);
 					Animator.GetComponent<Animator>().SetTrigger (TriggerString);
 					ItemHandler.IsAnyWorkContinue = true;
 					detected =false;
@@ -70,7 +70,7 @@ public class DrageTriggerAnim : MonoBehaviour {
 					if(!isDone){
 						detected = false;
 						transform.localScale = initialScale;
-						sprendrer_TriggerAnimObject.enabled = false;
+						triggerAnimRenderer.enabled = false;
 					}
 				}
 			}

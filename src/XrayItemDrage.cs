@@ -12,7 +12,7 @@ public class XrayItemDrage : MonoBehaviour
     /// </summary>
     public static int countItemDone;
     public GameObject xrayBtn;
-    SpriteRenderer RefSprendrer;
+    SpriteRenderer refRenderer;
     public GameObject dialog;
     #endregion
 
@@ -36,9 +36,9 @@ public class XrayItemDrage : MonoBehaviour
         initialScale = transform.localScale;
         countItemDone = 0;
         isDone = false;
-        RefSprendrer = RefrencceItem.GetComponent<SpriteRenderer>();
-        RefSprendrer.enabled = false;
-        RefSprendrer.color = new Color(1, 1, 1, 0.5f);
+        refRenderer = RefrencceItem.GetComponent<SpriteRenderer>();
+        refRenderer.enabled = false;
+        refRenderer.color = new Color(1, 1, 1, 0.5f);
     }
 
     // Update is called once per frame
@@ -54,7 +54,7 @@ public class XrayItemDrage : MonoBehaviour
             offset = new Vector2(transform.position.x - Utility.getPositionVector2().x, transform.position.y - Utility.getPositionVector2().y);
             detected = true;
             goToInitial = true;
-            RefSprendrer.enabled = true;
+            refRenderer.enabled = true;
             if (AppController.isSound)
                 GetComponent<AudioSource>().Play();
         }
@@ -65,7 +65,7 @@ public class XrayItemDrage : MonoBehaviour
             {
                 // Disabling stops further Update calls, so isDone mainly guards re-enabling.
                 gameObject.SetActive(false);
-                RefSprendrer.color = new Color(1, 1, 1, 1);
+                refRenderer.color = new Color(1, 1, 1, 1);
                 if (AppController.isSound)
                     RefrencceItem.GetComponent<AudioSource>().Play();
                 detected = false;
@@ -87,7 +87,7 @@ public class XrayItemDrage : MonoBehaviour
                 {
                     detected = false;
                     transform.localScale = initialScale;
-                    RefSprendrer.enabled = false;
+                    refRenderer.enabled = false;
                 }
             }
         }

@@ -6,7 +6,7 @@ public class capsulDraging : MonoBehaviour {
 	public static bool IsLipsOk;
 	public GameObject triggerAnimObject;
 	public GameObject Animator;
-	private SpriteRenderer sprendrer_TriggerAnimObject;
+	private SpriteRenderer triggerAnimRenderer;
 	private bool detected;
 	private Vector2 offset;
 	private Vector3 initialPosition;
@@ -23,9 +23,9 @@ public class capsulDraging : MonoBehaviour {
 		IsLipsOk = false;
 		initialScale = transform.localScale;
 		isDone = false;
-		sprendrer_TriggerAnimObject = triggerAnimObject.GetComponent<SpriteRenderer> ();
-		sprendrer_TriggerAnimObject.enabled = false;
-		sprendrer_TriggerAnimObject.color = new Color(1f,1f,1f,0.5f);
+		triggerAnimRenderer = triggerAnimObject.GetComponent<SpriteRenderer> ();
+		triggerAnimRenderer.enabled = false;
+		triggerAnimRenderer.color = new Color(1f,1f,1f,0.5f);
 		// No glide-back before the first grab, because initialPosition is only set then.
 		goToInitial = false;
 	}
@@ -49,7 +49,7 @@ public class capsulDraging : MonoBehaviour {
 				if(AppController.isSound)
 				GetComponent<AudioSource> ().Play ();
 
-				sprendrer_TriggerAnimObject.enabled = true;
+				triggerAnimRenderer.enabled = true;
 			}
 			if(detected){
 				transform.position = new Vector3(Utility.getPositionVector2().x + offset.x,Utility.getPositionVector2().y + offset.y, transform.position.z);
@@ -58,7 +58,7 @@ public class capsulDraging : MonoBehaviour {
 				if(GetComponent<Collider2D>().bounds.Intersects(triggerAnimObject.GetComponent<Collider2D>().bounds))
 				{
 					this.gameObject.SetActive(false);
-					sprendrer_TriggerAnimObject.color = new Color(1f,1f,1f,1f);
+					triggerAnimRenderer.color = new Color(1f,1f,1f,1f);
 					Animator.GetComponent<Animator>().SetTrigger (TriggerString);
 					ItemHandler.IsAnyWorkContinue = true;
 					detected =false;
@@ -72,7 +72,7 @@ public class capsulDraging : MonoBehaviour {
 					if(!isDone){
 					detected = false;
 					transform.localScale = initialScale;
-					sprendrer_TriggerAnimObject.enabled = false;
+					triggerAnimRenderer.enabled = false;
 					}
 				}
 			}

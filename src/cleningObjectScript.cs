@@ -11,8 +11,8 @@ public class cleningObjectScript : MonoBehaviour
     public static int objectsCleaned = 0;
     public float wipes;
     public float timeDelayInWipe = 0.5f;
-    float subtractFacter;
-    SpriteRenderer sprendrer;
+    float subtractFactor;
+    SpriteRenderer spriteRenderer;
     bool isDone;
     float timeCount = 0;
     static bool allDone;
@@ -29,12 +29,12 @@ public class cleningObjectScript : MonoBehaviour
         // Static counters reset on every enable; with several objects, this happens once per
         // object.
         objectsCleaned = 0;
-        sprendrer = GetComponent<SpriteRenderer>();
-        sprendrer.color = new Color(1, 1, 1, 1);
+        spriteRenderer = GetComponent<SpriteRenderer>();
+        spriteRenderer.color = new Color(1, 1, 1, 1);
         isDone = false;
         // For example, wipes = 4 gives 0.25 per wipe, so four wipes reach alpha 0; wipes = 0 gives
         // infinity.
-        subtractFacter = 1f / wipes;
+        subtractFactor = 1f / wipes;
         allDone = false;
     }
 
@@ -54,8 +54,8 @@ public class cleningObjectScript : MonoBehaviour
                 }
                 timeCount = 0;
                 
-                sprendrer.color = new Color (1, 1, 1, sprendrer.color.a - subtractFacter);
-                if (sprendrer.color.a <= 0) {
+                spriteRenderer.color = new Color (1, 1, 1, spriteRenderer.color.a - subtractFactor);
+                if (spriteRenderer.color.a <= 0) {
                     objectsCleaned++;
                     ShowParticles.ClickCall(transform.position);
                     isDone = true;
