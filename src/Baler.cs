@@ -23,7 +23,7 @@ public class Baler : MonoBehaviour {
 		if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
 			// Taps are ignored while another pizza animation runs, so the two triggers cannot
 			// overlap.
-			if (!PizzaTaskController.isTaskComplete[taskNO] && !PizzaTaskController.isAnimOn && !CustomerController.isTaskFaild) {
+			if (!PizzaTaskController.isTaskComplete[taskNO] && !PizzaTaskController.isAnimOn && !CustomerController.isTaskFailed) {
 				if(count == 0){
 					hint1.SetActive(false);
 					this.GetComponent<Animator> ().SetTrigger ("on");

@@ -32,7 +32,7 @@ public class Cheese : MonoBehaviour {
 	
 			// The empty branch skips dragging until both earlier steps are complete or while the
 			// order has failed.
-			if (!PizzaTaskController.isTaskComplete [0] || !PizzaTaskController.isTaskComplete [1] || CustomerController.isTaskFaild) {
+			if (!PizzaTaskController.isTaskComplete [0] || !PizzaTaskController.isTaskComplete [1] || CustomerController.isTaskFailed) {
 			}else {
 				if (Utility.getTouched_Phase2D (0) == TouchPhase.Began) {
 					// The drag starts only if this collider is the one under the touch, not one

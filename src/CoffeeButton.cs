@@ -17,7 +17,7 @@ public class CoffeeButton : MonoBehaviour {
 
 			// Each step fires once; completing it hands input to the next item by enabling its
 			// collider and animation.
-			if (!CoffeeTaskController.task [taskNo] && !CustomerController.isTaskFaild) {
+			if (!CoffeeTaskController.task [taskNo] && !CustomerController.isTaskFailed) {
 
 				Utility.SoundPollInitCall ();
 

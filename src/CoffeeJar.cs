@@ -19,7 +19,7 @@ public class CoffeeJar : MonoBehaviour {
 
 		if (Utility.isClicked_2D (GetComponent<Collider2D> ()) ) {
 		
-			if (!CoffeeTaskController.task [taskNo] && CoffeeTaskController.task[0] && !CustomerController.isTaskFaild) {
+			if (!CoffeeTaskController.task [taskNo] && CoffeeTaskController.task[0] && !CustomerController.isTaskFailed) {
 
 				GetComponent<Animator>().SetBool("on", false);
 

@@ -29,7 +29,7 @@ public class CoffeeTaskController : MonoBehaviour {
 	void Update () {
 
 		// On failure the popup plays its exit animation; atOutEnd then destroys it.
-		if (CustomerController.isTaskFaild) {
+		if (CustomerController.isTaskFailed) {
 
 			parent.GetComponent<Animator>().SetTrigger ("on");
 
@@ -62,7 +62,7 @@ public class CoffeeTaskController : MonoBehaviour {
 			if(CustomerController.isTaskComplete){
 
 				this.GetComponent<AudioSource>().clip = complete;
-			}else if(CustomerController.isTaskFaild){
+			}else if(CustomerController.isTaskFailed){
 
 				this.GetComponent<AudioSource>().clip = faild;
 			}

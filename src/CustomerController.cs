@@ -19,8 +19,8 @@ public class CustomerController : MonoBehaviour {
 	public static bool isTaskOpen;
 	public static bool isBubbleOn;
 	public static bool isTaskComplete;
-	public static bool isTaskFaild;
-	public static int totelTaskComplete;
+	public static bool isTaskFailed;
+	public static int totalTaskComplete;
 	public GameObject home;
 
 	void OnEnable () {
@@ -29,8 +29,8 @@ public class CustomerController : MonoBehaviour {
 		isCustomerGone = true;
 		isBubbleOn = false;
 		isTaskOpen = false;
-		totelTaskComplete = 0;
-		isTaskFaild = false;
+		totalTaskComplete = 0;
+		isTaskFailed = false;
 		isTaskComplete = false;
 	}
 	
@@ -50,7 +50,7 @@ public class CustomerController : MonoBehaviour {
 
 				this.GetComponent<Animator> ().SetTrigger ("on");
 				waitTime = 0;
-				isTaskFaild = false;
+				isTaskFailed = false;
 				isTaskComplete = false;
 				isCustomerGone = false;
 			}
@@ -67,15 +67,15 @@ public class CustomerController : MonoBehaviour {
 				isTaskComplete = false;
 				isCustomerGone = true;
 			}
-			else if (isTaskFaild) {
+			else if (isTaskFailed) {
 
 				this.GetComponent<Animator> ().SetTrigger ("notHappy");
-				isTaskFaild = false;
+				isTaskFailed = false;
 				isCustomerGone = true;
 			}
 
 			// Home is shown after more than three completed orders, that is, from the fourth.
-			if (totelTaskComplete > 3) {
+			if (totalTaskComplete > 3) {
 				
 				
 				home.SetActive(true);

@@ -37,7 +37,7 @@ public class FruitOnJug : MonoBehaviour {
 
 		if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
 
-			if(!MilkShakeTaskController.isTaskComplete[taskNo] && !CustomerController.isTaskFaild){
+			if(!MilkShakeTaskController.isTaskComplete[taskNo] && !CustomerController.isTaskFailed){
 
 				jugFruit.SetActive(true);
 				hint.SetActive (false);

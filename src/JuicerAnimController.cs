@@ -28,7 +28,7 @@ public class JuicerAnimController : MonoBehaviour {
 		ShowParticles.Celebration ();
 
 		CustomerController.isTaskComplete = true;
-		CustomerController.totelTaskComplete++;
+		CustomerController.totalTaskComplete++;
 		parent.GetComponent<Animator> ().SetTrigger ("on");
 	}
 

@@ -18,7 +18,7 @@ public class JuicerButton : MonoBehaviour {
 		if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
 		
 			// Requires milkshake steps 0 and 1 to be done first.
-			if (!MilkShakeTaskController.isTaskComplete[taskNo] && MilkShakeTaskController.isTaskComplete[0] && MilkShakeTaskController.isTaskComplete[1] && !CustomerController.isTaskFaild) {
+			if (!MilkShakeTaskController.isTaskComplete[taskNo] && MilkShakeTaskController.isTaskComplete[0] && MilkShakeTaskController.isTaskComplete[1] && !CustomerController.isTaskFailed) {
 
 				Utility.SoundPollInitCall();
 

@@ -35,7 +35,7 @@ public class KetchUpOnCrust : MonoBehaviour {
 
 		if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
 
-			if (!PizzaTaskController.isTaskComplete [taskNo] && PizzaTaskController.isTaskComplete[0] && !CustomerController.isTaskFaild) {
+			if (!PizzaTaskController.isTaskComplete [taskNo] && PizzaTaskController.isTaskComplete[0] && !CustomerController.isTaskFailed) {
 
 				otherItem.SetActive (true);
 				hint.SetActive (false);

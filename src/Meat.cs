@@ -30,7 +30,7 @@ public class Meat : MonoBehaviour {
 
 		if (Utility.isTouched ()) {
 	
-			if (!PizzaTaskController.isTaskComplete [0] || !PizzaTaskController.isTaskComplete [1] || CustomerController.isTaskFaild) {
+			if (!PizzaTaskController.isTaskComplete [0] || !PizzaTaskController.isTaskComplete [1] || CustomerController.isTaskFailed) {
 			}else {
 
 

@@ -16,7 +16,7 @@ public class Milk : MonoBehaviour {
 
 		if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
 			// The milk step requires step 2 done first.
-			if(!CoffeeTaskController.task[taskNo] && CoffeeTaskController.task[2] && !CustomerController.isTaskFaild){
+			if(!CoffeeTaskController.task[taskNo] && CoffeeTaskController.task[2] && !CustomerController.isTaskFailed){
 				
 				GetComponent<Animator>().SetBool("on", false);
 				CoffeeTaskController.task[taskNo] = true;
@@ -36,7 +36,7 @@ public class Milk : MonoBehaviour {
 		timer.GetComponent<TimeController>().stopParent ();
 
 		CustomerController.isTaskComplete = true;
-		CustomerController.totelTaskComplete++;
+		CustomerController.totalTaskComplete++;
 		parent.GetComponent<Animator> ().SetTrigger ("on");
 	}
 	

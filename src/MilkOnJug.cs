@@ -39,7 +39,7 @@ public class MilkOnJug : MonoBehaviour {
 	void Update () {
         // A drag only starts after task 0 is complete, while this slot is still open and the order
         // has not failed.
-        if (Utility.isClicked_2D(GetComponent<Collider2D>()) && !MilkShakeTaskController.isTaskComplete[taskNo] && MilkShakeTaskController.isTaskComplete[0] && !CustomerController.isTaskFaild) {
+        if (Utility.isClicked_2D(GetComponent<Collider2D>()) && !MilkShakeTaskController.isTaskComplete[taskNo] && MilkShakeTaskController.isTaskComplete[0] && !CustomerController.isTaskFailed) {
             jugMilk.SetActive(true);
             hint.SetActive(false);
             GetComponent<SpriteRenderer>().sortingOrder = upLayer;

@@ -33,7 +33,7 @@ public class MilkShakeTaskController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-		if(CustomerController.isTaskFaild){
+		if(CustomerController.isTaskFailed){
 			// A failed order plays the closing animation, whose end event destroys this object.
 			parent.GetComponent<Animator> ().SetTrigger ("on");
 		}
@@ -70,7 +70,7 @@ public class MilkShakeTaskController : MonoBehaviour
             {
                 GetComponent<AudioSource>().clip = complete;
             }
-            else if (CustomerController.isTaskFaild)
+            else if (CustomerController.isTaskFailed)
             {
                 GetComponent<AudioSource>().clip = faild;
             }

@@ -40,7 +40,7 @@ public class PizzaTaskController : MonoBehaviour
 	void Update () {
 		// Stays true on every frame after completion, so the celebration and timer stop repeat
 		// each frame until the window closes.
-		if (isTaskComplete[0] && isTaskComplete[1] && isTaskComplete[2] && isTaskComplete[3] && isTaskComplete[4] && !CustomerController.isTaskFaild) {
+		if (isTaskComplete[0] && isTaskComplete[1] && isTaskComplete[2] && isTaskComplete[3] && isTaskComplete[4] && !CustomerController.isTaskFailed) {
 
 			ShowParticles.Celebration ();
 			CustomerController.isTaskComplete = true;
@@ -49,7 +49,7 @@ public class PizzaTaskController : MonoBehaviour
 			timer.GetComponent<Animator> ().speed = 0;
 		}
 
-		if(CustomerController.isTaskFaild){
+		if(CustomerController.isTaskFailed){
 			parent.GetComponent<Animator> ().SetTrigger ("on");
 		}
 	}
@@ -66,7 +66,7 @@ public class PizzaTaskController : MonoBehaviour
     {
 		// The pizza is counted here, when its window closes, and only if it was finished.
 		if (CustomerController.isTaskComplete)
-			CustomerController.totelTaskComplete++;
+			CustomerController.totalTaskComplete++;
 		CustomerController.isTaskOpen = false;
         Destroy(gameObject);
     }
@@ -77,7 +77,7 @@ public class PizzaTaskController : MonoBehaviour
 		if (AppController.isSound) {
 			if (CustomerController.isTaskComplete) {
 				GetComponent<AudioSource>().clip = complete;
-			} else if (CustomerController.isTaskFaild) {
+			} else if (CustomerController.isTaskFailed) {
 				GetComponent<AudioSource>().clip = faild;
 			}
 			GetComponent<AudioSource> ().Play ();

@@ -19,7 +19,7 @@ public class Suger : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // A completed step ignores later taps because its flag is already set.
-        if (Utility.isClicked_2D(GetComponent<Collider2D>()) && !CoffeeTaskController.task[taskNo] && CoffeeTaskController.task[1] && !CustomerController.isTaskFaild)
+        if (Utility.isClicked_2D(GetComponent<Collider2D>()) && !CoffeeTaskController.task[taskNo] && CoffeeTaskController.task[1] && !CustomerController.isTaskFailed)
         {
             GetComponent<Animator>().SetBool("on", false);
             CoffeeTaskController.task[taskNo] = true;

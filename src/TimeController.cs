@@ -20,7 +20,7 @@ public class TimeController : MonoBehaviour {
         // animator.
         if (!CustomerController.isTaskComplete)
         {
-            CustomerController.isTaskFaild = true;
+            CustomerController.isTaskFailed = true;
             parent.GetComponent<Animator>().SetBool("on", false);
         }
     }

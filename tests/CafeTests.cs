@@ -78,7 +78,7 @@ public class CafeTests : GameTest
 		Host.Step ();
 		Assert.True (Flag (customer, "happy"));
 		Assert.True (CustomerController.isCustomerGone);
-		CustomerController.totelTaskComplete = 4;
+		CustomerController.totalTaskComplete = 4;
 		Host.Steps (65);
 		Assert.True (controller.home.activeSelf);
 	}
@@ -95,10 +95,10 @@ public class CafeTests : GameTest
 		Assert.True (Flag (clock, "on"));
 		CustomerController.isTaskComplete = true;
 		timer.SendMessage ("atAnimEnd");
-		Assert.False (CustomerController.isTaskFaild);
+		Assert.False (CustomerController.isTaskFailed);
 		CustomerController.isTaskComplete = false;
 		timer.SendMessage ("atAnimEnd");
-		Assert.True (CustomerController.isTaskFaild);
+		Assert.True (CustomerController.isTaskFailed);
 		Assert.False (Flag (clock, "on"));
 	}
 
@@ -195,11 +195,11 @@ public class CafeTests : GameTest
 		Assert.True (Flag (p.window, "on"));
 
 		p.timer.SendMessage ("atAnimEnd");
-		Assert.False (CustomerController.isTaskFaild);
+		Assert.False (CustomerController.isTaskFailed);
 		p.window.SendMessage ("atOutEnd");
 		Host.Step ();
 		Assert.True (Flag (p.customer, "happy"));
-		Assert.Equal (1, CustomerController.totelTaskComplete);
+		Assert.Equal (1, CustomerController.totalTaskComplete);
 	}
 
 	[Fact]
@@ -233,7 +233,7 @@ public class CafeTests : GameTest
 		Assert.True (p.window == null);
 		Assert.True (Flag (p.customer, "notHappy"));
 		Assert.False (Flag (p.customer, "happy"));
-		Assert.Equal (0, CustomerController.totelTaskComplete);
+		Assert.Equal (0, CustomerController.totalTaskComplete);
 	}
 
 	GameObject cup, button, jar, sugar, milk, coffeeTimer, coffeeWindow;
@@ -297,7 +297,7 @@ public class CafeTests : GameTest
 		Assert.False (CustomerController.isTaskComplete);
 		milk.SendMessage ("atAnimEnd");
 		Assert.True (CustomerController.isTaskComplete);
-		Assert.Equal (1, CustomerController.totelTaskComplete);
+		Assert.Equal (1, CustomerController.totalTaskComplete);
 		Assert.True (particles [0].activeSelf);
 		Assert.Equal (0f, coffeeTimer.GetComponent<Animator> ().speed);
 		Assert.True (Flag (coffeeWindow, "on"));
