@@ -19,7 +19,7 @@ public class GirlsChangeOver : MonoBehaviour {
     void Start() {
 
         // Matches by GameObject name, so contestant names must be unique.
-        if (girlRandom.canidate[0].name == gameObject.name) {
+        if (girlRandom.candidate[0].name == gameObject.name) {
 			if (AppController.briririoScene) {
 
 				// Children follow a fixed order: 1 shoes, 2 dress, 3 skirt, 4 tights, 5 shirt, 6
@@ -116,7 +116,7 @@ public class GirlsChangeOver : MonoBehaviour {
     private void OnEnable ()
     {
         // The inner check repeats isneklace, so it always passes here.
-        if (girlRandom.canidate[0].name == gameObject.name && AppController.isneklace) 
+        if (girlRandom.candidate[0].name == gameObject.name && AppController.isneklace) 
         {
             // Takes the first mainItem found; the necklace needs one to exist.
             mainObj = GameObject.FindGameObjectWithTag("mainItem");

@@ -54,16 +54,16 @@ public class finalgirlsResult : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Repeated every frame because girlRandom fills canidate in its Awake; index 0 is always
+		// Repeated every frame because girlRandom fills candidate in its Awake; index 0 is always
 		// the player's girl.
-		g1 = girlRandom.canidate[0];
-		g2 = girlRandom.canidate[girlRandom.girl1Index];
-		g3 = girlRandom.canidate[girlRandom.girl2Index];
+		g1 = girlRandom.candidate[0];
+		g2 = girlRandom.candidate[girlRandom.girl1Index];
+		g3 = girlRandom.candidate[girlRandom.girl2Index];
 
         // A z scale of 0 flattens depth, which does not matter for 2D sprites.
-        girlRandom.canidate [0].transform.localScale = new Vector3(0.7f,0.7f,0);
-		girlRandom.canidate [girlRandom.girl1Index].transform.localScale = new Vector3(0.7f,0.7f,0);
-		girlRandom.canidate [girlRandom.girl2Index].transform.localScale = new Vector3(0.7f,0.7f,0);
+        girlRandom.candidate [0].transform.localScale = new Vector3(0.7f,0.7f,0);
+		girlRandom.candidate [girlRandom.girl1Index].transform.localScale = new Vector3(0.7f,0.7f,0);
+		girlRandom.candidate [girlRandom.girl2Index].transform.localScale = new Vector3(0.7f,0.7f,0);
 
 		g1.transform.localPosition = positionArr [pos1Index];
 

@@ -6,17 +6,17 @@ using UnityEngine;
 public class girlRandom : MonoBehaviour {
 
     public GameObject[] girls;
-	public static GameObject[] canidate;
+	public static GameObject[] candidate;
 
 	public static int girl1Index;
 	public static int girl2Index;
 
 	void Awake () {
 
-		canidate = new GameObject[girls.Length];
-		// The shuffle works in place on girls, so canidate ends up referencing the same array, not
+		candidate = new GameObject[girls.Length];
+		// The shuffle works in place on girls, so candidate ends up referencing the same array, not
 		// the one allocated above.
-		canidate = shuffleArray (girls);
+		candidate = shuffleArray (girls);
 
 	    // Picks from 1 to 4, never index 0, and the loop keeps the two distinct, so at least five
 	    // girls are needed.

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Drives the pairwise vote: each click on this object or on rightbtn advances count, and the
-/// matching pair of canidate entries is brought on.
+/// matching pair of candidate entries is brought on.
 /// </summary>
 public class showGirl : MonoBehaviour
 {
@@ -140,8 +140,8 @@ public class showGirl : MonoBehaviour
             {
                 // Round 0 starts the pair at the centre positions rather than the start positions,
                 // so this pair doesn't slide in.
-                girl1 = girlRandom.canidate[1];
-                girl2 =girlRandom.canidate[3];
+                girl1 = girlRandom.candidate[1];
+                girl2 =girlRandom.candidate[3];
                 girl1.transform.position = positionLeft;
 			    girl2.transform.position = positionRight;
 				girl1.SetActive (true);
@@ -149,8 +149,8 @@ public class showGirl : MonoBehaviour
 			}
 			if (count == 1)
             {
-                girl1 = girlRandom.canidate[4];
-                girl2 = girlRandom.canidate[2];
+                girl1 = girlRandom.candidate[4];
+                girl2 = girlRandom.candidate[2];
                 girl1.transform.position = positionLeftStart;
                 girl2.transform.position = positionRightStart;
 
@@ -164,8 +164,8 @@ public class showGirl : MonoBehaviour
 			}
 			if (count == 2) 
             {
-                girl1 = girlRandom.canidate[4];
-                girl2 = girlRandom.canidate[1];
+                girl1 = girlRandom.candidate[4];
+                girl2 = girlRandom.candidate[1];
                 girl1.transform.position=positionLeftStart;
 				girl2.transform.position = positionRightStart;
 				girl2.SetActive (true);
@@ -178,8 +178,8 @@ public class showGirl : MonoBehaviour
 			}
 			if (count == 3) 
             {
-                girl1 = girlRandom.canidate[2];
-                girl2 = girlRandom.canidate[1];
+                girl1 = girlRandom.candidate[2];
+                girl2 = girlRandom.candidate[1];
                 girl1.transform.position=positionLeftStart;
 				girl2.transform.position = positionRightStart;
 				girl2.SetActive (true);

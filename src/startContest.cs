@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows canidate[0] as the winner; the tick button and dbBtn both move on to nextObj.
+/// Shows candidate[0] as the winner; the tick button and dbBtn both move on to nextObj.
 /// </summary>
 public class startContest : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class startContest : MonoBehaviour
 	void Start ()
 	{
         
-        g1 = girlRandom.canidate [0];
+        g1 = girlRandom.candidate [0];
 
         g1.SetActive(true);
         // Fixed placement and scale for the winner on this panel. The 0.8 scale set on leaving

@@ -63,7 +63,7 @@ public class ContestTests : GameTest
 		Host.EndScene ();
 		Host.Step ();
 
-		Assert.Same (player, girlRandom.canidate [0]);
+		Assert.Same (player, girlRandom.candidate [0]);
 		Assert.True (player.activeSelf);
 		Assert.NotEqual (girlRandom.girl1Index, girlRandom.girl2Index);
 		Tap (2, -5);
@@ -72,7 +72,7 @@ public class ContestTests : GameTest
 		Assert.False (player.activeSelf);
 
 		Host.Steps (55);
-		Assert.True (girlRandom.canidate [1].activeSelf && girlRandom.canidate [3].activeSelf);
+		Assert.True (girlRandom.candidate [1].activeSelf && girlRandom.candidate [3].activeSelf);
 		for (int v = 1; v <= 4; v++) {
 			if (v == 4)
 				Host.Steps (50);
@@ -167,7 +167,7 @@ public class ContestTests : GameTest
 		stats.top = MakeSprite ("plain top");
 		stats.down = MakeSprite ("plain leggings");
 		Host.EndScene ();
-		girlRandom.canidate = new [] { girl, other };
+		girlRandom.candidate = new [] { girl, other };
 		girl.SetActive (true);
 		Host.Step ();
 		SpriteRenderer Part (int i) { return girl.transform.GetChild (i).GetComponent<SpriteRenderer> (); }
