@@ -6,7 +6,7 @@ public class btnResultClick : MonoBehaviour {
 	public List<GameObject> RightSide;
 	public GameObject[] BotomRate;
 	public Sprite blueTumb;
-	public static int[] Indexex;
+	public static int[] Indexes;
 	public static bool isClickAllow;
 	// Use this for initialization
 	void Awake () {
@@ -16,15 +16,15 @@ public class btnResultClick : MonoBehaviour {
 		}
 		isClickAllow = true;
 		// One slot per side entry, each reset to its own position, so entry 1 maps to child 1.
-		Indexex = new int[RightSide.Count];
-		for(int i=0;i<Indexex.Length;i++){
-			Indexex[i] = i;
+		Indexes = new int[RightSide.Count];
+		for(int i=0;i<Indexes.Length;i++){
+			Indexes[i] = i;
 		}
 		// Rating begins at step 1, so entry 1 of each side is shown first.
 		RateCount = 1;
 
-		RightSide[Indexex[RateCount]].SetActive(true);
-		LeftSide[Indexex[RateCount]].SetActive(true);
+		RightSide[Indexes[RateCount]].SetActive(true);
+		LeftSide[Indexes[RateCount]].SetActive(true);
 	}
 	/// <summary>
 	/// In-place shuffle: each slot swaps with a random slot at or after it. Random.Range with ints
@@ -45,10 +45,10 @@ public class btnResultClick : MonoBehaviour {
 		if(isClickAllow && Utility.isClicked_2D(GetComponent<Collider2D>())){
 			BotomRate[RateCount].GetComponent<SpriteRenderer>().sprite = blueTumb;
 			// One click per showing: isClickAllow, set in Awake, is cleared below, so RateCount
-			// stays within BotomRate, Indexex and both sides.
+			// stays within BotomRate, Indexes and both sides.
 			RateCount++;
-			RightSide[Indexex[RateCount]].SetActive(true);
-			LeftSide[Indexex[RateCount]].SetActive(true);
+			RightSide[Indexes[RateCount]].SetActive(true);
+			LeftSide[Indexes[RateCount]].SetActive(true);
 			isClickAllow = false;
 		}
 
