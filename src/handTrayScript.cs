@@ -6,11 +6,11 @@ using UnityEngine;
 /// </summary>
 public class handTrayScript : MonoBehaviour
 {
-    public static int BandaagesCount;
+    public static int BandagesCount;
     // Start is called before the first frame update
     void Start()
     {
-        BandaagesCount = 0;
+        BandagesCount = 0;
     }
 
     // Update is called once per frame
@@ -24,12 +24,12 @@ public class handTrayScript : MonoBehaviour
     /// </summary>
     void AtAnimEnd()
     {
-        BandaagesCount++;
+        BandagesCount++;
         ShowParticles.Celebration();
-        if (BandaagesCount >= 3)
+        if (BandagesCount >= 3)
         {
             Debug.Log("Show Celebrration Bandage Done");
-            BandaagesCount = 0;
+            BandagesCount = 0;
             workDoneCheck._WorkDone(0);
         }
         gameObject.SetActive(false);

@@ -179,7 +179,7 @@ public class DoctorTests : GameTest
 		Assert.True (btn_xray.isXray);
 		Drag (-1.5f, -5, -1.5f, 4);
 		Assert.True (bandages [1].activeSelf);
-		Assert.Equal (1, handTrayScript.BandaagesCount);
+		Assert.Equal (1, handTrayScript.BandagesCount);
 	}
 
 	[Fact]
