@@ -10,8 +10,8 @@ public class openDialog : MonoBehaviour
 
     private void OnEnable()
     {
-        // The name string must match the method name Diable exactly.
-        Invoke("Diable", 3f);
+        // The name string must match the method name Disable exactly.
+        Invoke("Disable", 3f);
     }
 
     // Update is called once per frame
@@ -24,7 +24,7 @@ public class openDialog : MonoBehaviour
         }
     }
 
-    void Diable() {
+    void Disable() {
         gameObject.SetActive(false);
     }
 }

@@ -13,13 +13,13 @@ public class parentParticles : MonoBehaviour {
         GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = sortOrder;
 
         // Changes material every changeTiming seconds, starting immediately.
-        InvokeRepeating("ChnageMaterial", 0f, changeTiming);
+        InvokeRepeating("ChangeMaterial", 0f, changeTiming);
 
 
     }
 
 
-	void ChnageMaterial()
+	void ChangeMaterial()
     {
         // The int Random.Range excludes its upper bound; fleeks needs at least one material.
         GetComponent<ParticleSystem>().GetComponent<Renderer>().material=fleeks[Random.Range(0,fleeks.Length)];

@@ -13,13 +13,13 @@ public class subParticles : MonoBehaviour {
         GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = sortOrder;
 
         // Swaps the material immediately and then every changeTiming seconds.
-        InvokeRepeating("ChnageMaterial", 0f, changeTiming);
+        InvokeRepeating("ChangeMaterial", 0f, changeTiming);
 
 
     }
 
 
-    void ChnageMaterial()
+    void ChangeMaterial()
     {
         // Index is always below fleeks.Length; an empty array makes this throw.
         GetComponent<ParticleSystem>().GetComponent<Renderer>().material = fleeks[Random.Range(0, fleeks.Length)];
