@@ -26,8 +26,8 @@ public class MakeUpCheckAllDone : MonoBehaviour {
 	/// </summary>
 	public static bool AllItemsDone(int Index){
 		_ItemDone [Index] =  true;
-		foreach (bool m_temp in _ItemDone) {
-			if(!m_temp)
+		foreach (bool done in _ItemDone) {
+			if(!done)
 				return false;
 		}
 		Debug.Log ("all Item Done");

@@ -19,8 +19,8 @@ public class mainSelection : MonoBehaviour {
 		// sprite.
 		if (ListnerObject.reachDestination) {
 			soundHandLer.playClip(0,false);
-			foreach(GameObject m_temp in OtherScrollers){
-				m_temp.SetActive(false);
+			foreach(GameObject scroller in OtherScrollers){
+				scroller.SetActive(false);
 			}	
 			// OtherScrollers needs one entry per category number.
 			OtherScrollers[mainItemNumber].SetActive(true);

@@ -60,10 +60,10 @@ public class maskapplying : MonoBehaviour
 		originalSprite = GetComponent<SpriteRenderer> ().sprite;
 		Sprite nailSprite = nail.GetComponent<SpriteRenderer> ().sprite;
 		nugSprite = nug.GetComponent<SpriteRenderer> ();
-		int withd = nailTexture.width;
+		int width = nailTexture.width;
 		int height = nailTexture.height;
 		// A new writable texture every call; the masked result never changes the source.
-		maskedSpriteTexture = new Texture2D (withd, height, TextureFormat.RGBA32, false);
+		maskedSpriteTexture = new Texture2D (width, height, TextureFormat.RGBA32, false);
 		ApplyColorAuto ();
 		GetComponent<SpriteRenderer> ().sprite = Sprite.Create (maskedSpriteTexture, nailSprite.rect, new Vector2 (0.5f, 0.5f), 100f);
 
