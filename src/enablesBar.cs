@@ -11,7 +11,7 @@ public class enablesBar : MonoBehaviour
 	public GameObject mainGem;
 	public GameObject mainGemBg;
 
-	bool chk;
+	bool isSliding;
 	public Vector3 finalPos;
 	Vector3 initPos;
 	float timer;
@@ -26,11 +26,11 @@ public class enablesBar : MonoBehaviour
 		
 		if (Utility.isClicked_2D (GetComponent<Collider2D> ()))
 		{
-			Fun ();
+			SelectMainGem ();
 			GetComponent<EnableScroller> ().scrollerEnabler ();
 		}
 
-		if (chk) 
+		if (isSliding) 
 		{
 			if(timer<=1.0f)
 			{
@@ -38,7 +38,7 @@ public class enablesBar : MonoBehaviour
 			}
 			timer = timer + 0.05f;
 			Debug.Log (timer);
-			Debug.Log (chk);
+			Debug.Log (isSliding);
 			if(timer>1)
 			{
 				mainGem.transform.localPosition= finalPos;
@@ -47,7 +47,7 @@ public class enablesBar : MonoBehaviour
 				bar1.SetActive (false);
 				bar2.SetActive (true);
 				timer = 0;
-				chk = false;
+				isSliding = false;
 			
 			}
 
@@ -55,12 +55,12 @@ public class enablesBar : MonoBehaviour
 		}
 		
 	}
-	void Fun()
+	void SelectMainGem()
 	{
 		
 		AppController.isMainGemSelected = true;
 		mainGemBg.SetActive (true);
-		chk = true;
+		isSliding = true;
 		mainGem.GetComponent<Animator> ().SetInteger("active", 1);
 		mainGem.GetComponent<Animator> ().SetInteger("size", 1);
 
@@ -68,7 +68,7 @@ public class enablesBar : MonoBehaviour
 	void fun2()
 	{
 		Debug.Log ("abc");
-		chk = false;
+		isSliding = false;
 		timer = 0;
 	
 	}

@@ -19,7 +19,7 @@ public class magicStick : MonoBehaviour
 		if(AppController.isMagicStick==false)
 		{
 			// Checked every frame, so choosing another colour or tab stops the cycle.
-			CancelInvoke ("Fun");
+			CancelInvoke ("NextColor");
 
 		}
 	}
@@ -33,10 +33,10 @@ public class magicStick : MonoBehaviour
 		AppController.isReadyToPaint = true;
 		color.SetActive (true);
 		AppController.isMagicStick = true;
-		InvokeRepeating ("Fun", 0, 1);
+		InvokeRepeating ("NextColor", 0, 1);
 	}
 
-	void Fun()
+	void NextColor()
 	{
 
 		for (int i = 0; i < otherColors.Length; i++) {

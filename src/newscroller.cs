@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Same horizontal drag as MoveCameraVerticle, plus a per-touch cap through chk.
+/// Same horizontal drag as MoveCameraVerticle, plus a per-touch cap through touchMove.
 /// </summary>
 public class newscroller : MonoBehaviour
 {
@@ -12,7 +12,7 @@ public class newscroller : MonoBehaviour
     private Vector3 mouseOrigin;
     private bool isPanning;
     public  float incrementValue;
-    private float chk;
+    private float touchMove;
 
     public void changeAxis()
     {
@@ -36,8 +36,8 @@ public class newscroller : MonoBehaviour
         if (!Utility.isTouched())
         {
             isPanning = false;
-            // chk resets on release, so each touch starts with a fresh budget.
-            chk = 0;
+            // touchMove resets on release, so each touch starts with a fresh budget.
+            touchMove = 0;
         }
 
         if (isPanning)
@@ -51,10 +51,10 @@ public class newscroller : MonoBehaviour
                 {
 
                     move = -new Vector3(pos.x * panSpeed, 0, 0);
-                    // chk sums the unclamped moves of this touch. Once it reaches incrementValue,
-                    // further moves are dropped until release, and only moves that raise chk can
-                    // reach that limit.
-                    chk += move.x;
+                    // touchMove sums the unclamped moves of this touch. Once it reaches
+                    // incrementValue, further moves are dropped until release, and only moves that
+                    // raise touchMove can reach that limit.
+                    touchMove += move.x;
                     if (transform.position.x + move.x > right)
                     {
                         move.x = right - transform.position.x;
@@ -64,9 +64,9 @@ public class newscroller : MonoBehaviour
                     {
                         move.x = left - transform.position.x;
                     }
-                    if (chk < incrementValue)
+                    if (touchMove < incrementValue)
                     {
-                        Debug.Log(chk);
+                        Debug.Log(touchMove);
                         transform.Translate(move, Space.Self);
                         Debug.Log("yo problem solved");
                     }

@@ -33,7 +33,7 @@ public class showGirl : MonoBehaviour
 	private float animTime;
     private float girlsShowTime;
 
-	private bool test;
+	private bool collidersOff;
 	private float timer;
 
 	private bool reachDestination;
@@ -49,7 +49,7 @@ public class showGirl : MonoBehaviour
 	{
         // Re-enables both vote colliders 2 seconds after a click, so one vote can't register twice
         // during the slide-in.
-        if(test)
+        if(collidersOff)
         {
             timer += Time.deltaTime;
             if(timer>2)
@@ -57,7 +57,7 @@ public class showGirl : MonoBehaviour
                 gameObject.GetComponent<Collider2D>().enabled = true;
                 rightbtn.GetComponent<Collider2D>().enabled = true;
                 timer = 0;
-                test = false;
+                collidersOff = false;
             }
         }
         // Frame-based delay before the first pair appears: 0.02 per frame crosses 1 after about 51
@@ -221,7 +221,7 @@ public class showGirl : MonoBehaviour
 			animTime=0;
             isclicked = true;
             reachDestination = false;
-            test = true;
+            collidersOff = true;
         }
         if (Utility.isClicked_2D(rightbtn.GetComponent<Collider2D>()))
         {
@@ -237,7 +237,7 @@ public class showGirl : MonoBehaviour
            animTime = 0;
             isclicked = true;
             reachDestination = false;
-            test = true;
+            collidersOff = true;
         }
     }
 }

@@ -23,7 +23,7 @@ public class tickBtnScript : MonoBehaviour {
     public bool ismoibile;
     public bool isearing;
     public bool isNeclace;
-    bool chk;
+    bool isSliding;
 	Vector3 finalPos;
 	Vector3 initPos;
 	float timer;
@@ -51,10 +51,10 @@ public class tickBtnScript : MonoBehaviour {
 				finalPos = finalPosition;
 				initPos = new Vector3(0,0,0);
 				bar1.SetActive (false);
-				chk = true;
+				isSliding = true;
                 mainGemScroller.SetActive(false);
                 // Hides the gem background after a second, once its animator has run.
-                Invoke ("Fun", 1f);
+                Invoke ("HideMainGemBg", 1f);
 			    mainGemBg.GetComponent<Animator> ().SetInteger ("active", 2);
 				mainGem.GetComponent<Animator> ().SetInteger ("size", 2);
 
@@ -105,7 +105,7 @@ public class tickBtnScript : MonoBehaviour {
 		}
 		
 		// The same 0.05-per-frame slide as enablesBar, here in the reverse direction.
-		if (chk) 
+		if (isSliding) 
 		{
 			if(timer<=1.0f)
 			{
@@ -118,7 +118,7 @@ public class tickBtnScript : MonoBehaviour {
 			{
 				mainGem.transform.localPosition= finalPos;
 				timer = 0;
-				chk = false;
+				isSliding = false;
 
 			}
 
@@ -126,7 +126,7 @@ public class tickBtnScript : MonoBehaviour {
 		}
 		
 	}
-	void Fun()
+	void HideMainGemBg()
 	{
 		mainGemBg.SetActive (false);
 
