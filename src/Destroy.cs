@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Destroy : MonoBehaviour {
 
-    GameObject[] des;
+    GameObject[] mainItems;
 	void Start () {
 		
 	}
@@ -15,11 +15,11 @@ public class Destroy : MonoBehaviour {
 	void Update () {
       if(Utility.isClicked_2D(GetComponent<Collider2D>()))
         {
-            des = GameObject.FindGameObjectsWithTag("mainItem");
+            mainItems = GameObject.FindGameObjectsWithTag("mainItem");
 
-            for (int i = 0; i < des.Length; i++)
+            for (int i = 0; i < mainItems.Length; i++)
             {
-                Destroy(des[i]);
+                Destroy(mainItems[i]);
             }
         }
 	}

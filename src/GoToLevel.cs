@@ -11,11 +11,11 @@ public class GoToLevel : MonoBehaviour {
 	public GameObject stars;
 	public GameObject animparticles;
 	public bool level7;
-	private int num;
+	private int randomLevel;
 	
 	void Start () {
-		// The integer Range excludes the maximum, so num is a scene index from 3 to 9.
-		num= Random.Range(3,10);
+		// The integer Range excludes the maximum, so randomLevel is a scene index from 3 to 9.
+		randomLevel= Random.Range(3,10);
 	}
 	// Update is called once per frame
 	void Update () {
@@ -50,7 +50,7 @@ public class GoToLevel : MonoBehaviour {
 		}
 	}
 		else{
-			// The level7 branch loads the random scene num and leaves showGameLoopEnd untouched.
+			// The level7 branch loads randomLevel and leaves showGameLoopEnd untouched.
 			if(Utility.isClicked_2D(GetComponent<Collider2D>()))
 			{
 				GetComponent<AudioSource>().Play();
@@ -67,7 +67,7 @@ public class GoToLevel : MonoBehaviour {
 			if(Camera.main.transform.position == CamPosition){
 				lerpStart=false;
 				particles.SetActive(false);
-				Application.LoadLevel(num);
+				Application.LoadLevel(randomLevel);
 			}
 		}
 	

@@ -12,7 +12,7 @@ public class girlsJewelry : MonoBehaviour {
     public GameObject ear1;
     public GameObject ear2;
 
-    GameObject[] des;
+    GameObject[] mainItems;
     GameObject mainObj;
     GameObject mainobj1;
 
@@ -71,12 +71,12 @@ public class girlsJewelry : MonoBehaviour {
         if (AppController.isbraslate)
         {
             // Every other mainItem is destroyed; the one in use goes on the wrist.
-            des = GameObject.FindGameObjectsWithTag("mainItem");
+            mainItems = GameObject.FindGameObjectsWithTag("mainItem");
 
-            for(int i = 0; i<des.Length;i++)
+            for(int i = 0; i<mainItems.Length;i++)
             {
-                if (des[i] != mainObj)
-                Destroy(des[i]);
+                if (mainItems[i] != mainObj)
+                Destroy(mainItems[i]);
             }
             mainObj.transform.parent = braslates.transform;
             braslates.SetActive(true);

@@ -5,7 +5,7 @@ public class instantiateStoneOnGem : MonoBehaviour
 
 	public GameObject stone;
 	public Transform mainGem;
-	private GameObject temp;
+	private GameObject newStone;
 	
 	void Start ()
 	{
@@ -26,9 +26,9 @@ public class instantiateStoneOnGem : MonoBehaviour
 		}
 		ShowParticles.ClickCall (transform.position);
 		// The spawn position is overridden right away by the local position zero under mainGem.
-		temp = Instantiate (stone, new Vector3 (0, 0.8f, 0), Quaternion.identity) as GameObject;
+		newStone = Instantiate (stone, new Vector3 (0, 0.8f, 0), Quaternion.identity) as GameObject;
 
-		temp.transform.parent = mainGem;
-		temp.transform.localPosition = new Vector3 (0, 0, 0);
+		newStone.transform.parent = mainGem;
+		newStone.transform.localPosition = new Vector3 (0, 0, 0);
 	}
 }
