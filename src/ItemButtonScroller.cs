@@ -271,29 +271,29 @@ public class ItemButtonScroller : MonoBehaviour
 		{
 			parallelItems = 1;
 		}
-		int ya = 0;
-		int x = 0;
-		int y = 0;
-		// ya is the line count rounded up: 7 items with 3 per line gives 3.
+		int lineCount = 0;
+		int line = 0;
+		int column = 0;
+		// lineCount is rounded up: 7 items with 3 per line gives 3.
 		if(totalItems%parallelItems == 0)
 		{
-			ya = totalItems / parallelItems;
+			lineCount = totalItems / parallelItems;
 		}
 		else
 		{
-			ya = (totalItems/parallelItems)+1;
+			lineCount = (totalItems/parallelItems)+1;
 		}
 		// Horizontal lists have parallelItems rows and grow sideways; vertical lists have
 		// parallelItems columns and grow downward.
 		if(orientation == ORIENTATION.HORIZONTAL)
 		{
-			itemsIn_axis.x = ya;
+			itemsIn_axis.x = lineCount;
 			itemsIn_axis.y = parallelItems;
 		}
 		else
 		{
 			itemsIn_axis.x = parallelItems;
-			itemsIn_axis.y = ya;
+			itemsIn_axis.y = lineCount;
 		}
 		Vector2 totalListsize;
 		Rect listSize;
@@ -339,9 +339,9 @@ public class ItemButtonScroller : MonoBehaviour
 			
 			// Cells fill along x until itemsIn_axis.x, then wrap to the next line. This is the
 			// same order TouchToRowIndex uses.
-			y = (int)(i%itemsIn_axis.x);
-			x =(int)(i/itemsIn_axis.x);
-			if(y < itemsIn_axis.x-1)
+			column = (int)(i%itemsIn_axis.x);
+			line =(int)(i/itemsIn_axis.x);
+			if(column < itemsIn_axis.x-1)
 			{
 				rBtn.x+= itemSize.x + AppController.getMWidth(buttonMargin.x);
                 if (isItemsLock)
@@ -370,8 +370,8 @@ public class ItemButtonScroller : MonoBehaviour
 	/// </summary>
 	int TouchToRowIndex(Vector2 touchPos)
 	{
-		int index = -1;
-		int yindex = -1;
+		int row = -1;
+		int column = -1;
 		float actualPosition = Screen.height - touchPos.y;
 		
 		actualPosition += scrollBarPosition.y; // How much has the list been scrolled
@@ -379,20 +379,20 @@ public class ItemButtonScroller : MonoBehaviour
 		actualPosition -= AppController.getMHeight( listPadding.y);
 
 		// With 100-high items and a 10 margin, a point 250 below the list top falls in line 2.
-		index = Mathf.FloorToInt(actualPosition/(itemSize.y + AppController.getMHeight( buttonMargin.y)));
+		row = Mathf.FloorToInt(actualPosition/(itemSize.y + AppController.getMHeight( buttonMargin.y)));
 
 		float actualxPosition = touchPos.x;
 		actualxPosition += scrollBarPosition.x; // How much has the list been scrolled
 		actualxPosition -= AppController.getMWidth( windowPosition.x);
 		actualxPosition -= AppController.getMWidth( listPadding.x);
 
-		yindex = Mathf.FloorToInt(actualxPosition/(itemSize.x + AppController.getMWidth( buttonMargin.x)));
+		column = Mathf.FloorToInt(actualxPosition/(itemSize.x + AppController.getMWidth( buttonMargin.x)));
 	
-		index =  Mathf.Min(index,(int)itemsIn_axis.y-1);
-		yindex = Mathf.Min(yindex,(int)itemsIn_axis.x-1);
+		row =  Mathf.Min(row,(int)itemsIn_axis.y-1);
+		column = Mathf.Min(column,(int)itemsIn_axis.x-1);
 		
 		// An empty cell in a part-filled last line is no item.
-		int item = (index*(int)itemsIn_axis.x)+yindex;
+		int item = (row*(int)itemsIn_axis.x)+column;
 		return item < totalItems ? item : -1;
 	}
 
