@@ -12,7 +12,7 @@ public class ShowPixels : MonoBehaviour
     private Sprite originalSprite;
     private Texture2D originalSpriteTexture;
     private Texture2D originalTextureDummy;
-    private Texture2D maskedSprite;
+    private Texture2D maskedTexture;
     private Color[] colorPixel;
     public  int constIncrement=5;
     public bool WantToEmpty;
@@ -34,11 +34,11 @@ public class ShowPixels : MonoBehaviour
         else
         {
             CreateDummySpriteWithSprite();
-            i = maskedSprite.height;
+            i = maskedTexture.height;
         }
         // Integer division: a height of 512 with constIncrement 5 gives 102 rows per step, so five
         // steps end at row 510.
-        jump = maskedSprite.height / constIncrement;
+        jump = maskedTexture.height / constIncrement;
     }
 
     /// <summary>
@@ -77,7 +77,7 @@ public class ShowPixels : MonoBehaviour
         // copy from.
         GetComponent<SpriteRenderer>().sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(.5f, .5f), 100);
 
-        maskedSprite = GetComponent<SpriteRenderer>().sprite.texture;
+        maskedTexture = GetComponent<SpriteRenderer>().sprite.texture;
 
     }
     public void CreateDummySpriteWithSprite()
@@ -95,7 +95,7 @@ public class ShowPixels : MonoBehaviour
 
         GetComponent<SpriteRenderer>().sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(.5f, .5f), 100);
 
-        maskedSprite = GetComponent<SpriteRenderer>().sprite.texture;
+        maskedTexture = GetComponent<SpriteRenderer>().sprite.texture;
 
     }
     void Start()
@@ -126,12 +126,12 @@ public class ShowPixels : MonoBehaviour
     {
 
         // Copies one band per frame from bottom to top; the last band takes only the rows left.
-        for (float i = 0; i < maskedSprite.height; i += jump)
+        for (float i = 0; i < maskedTexture.height; i += jump)
         {
-            int rows = Mathf.Min((int)jump, maskedSprite.height - (int)i);
-            colorPixel = originalSpriteTexture.GetPixels(0, (int)i, maskedSprite.width, rows);
-            maskedSprite.SetPixels(0, (int)i, maskedSprite.width, rows, colorPixel);
-            maskedSprite.Apply();
+            int rows = Mathf.Min((int)jump, maskedTexture.height - (int)i);
+            colorPixel = originalSpriteTexture.GetPixels(0, (int)i, maskedTexture.width, rows);
+            maskedTexture.SetPixels(0, (int)i, maskedTexture.width, rows, colorPixel);
+            maskedTexture.Apply();
             yield return null;
 
         }
@@ -145,21 +145,21 @@ public class ShowPixels : MonoBehaviour
     /// </summary>
     public IEnumerator PixelrReverse()
     {
-        for (float i = maskedSprite.height; i > 0; i -= jump)
+        for (float i = maskedTexture.height; i > 0; i -= jump)
         {
 
             for (int x = (int)i - 1; x >= i - jump && x >= 0; x--)
             {
-                colorPixel = originalSpriteTexture.GetPixels(0, x, maskedSprite.width, 1);
+                colorPixel = originalSpriteTexture.GetPixels(0, x, maskedTexture.width, 1);
                 for (int j = 0; j < colorPixel.Length; j++)
                 {
                     colorPixel[j].a = 0;
                 }
-                maskedSprite.SetPixels(0, x, maskedSprite.width, 1, colorPixel);
+                maskedTexture.SetPixels(0, x, maskedTexture.width, 1, colorPixel);
             }
 
 
-            maskedSprite.Apply();
+            maskedTexture.Apply();
             yield return null;
 
         }
@@ -173,20 +173,20 @@ public class ShowPixels : MonoBehaviour
     /// </summary>
     public void PixelbyPixel()
     {
-        if (i <= maskedSprite.height)
+        if (i <= maskedTexture.height)
         {
             for (int x = (int)i; x < jump + i; x++)
             {
-                if (x < maskedSprite.height)
+                if (x < maskedTexture.height)
                 {
-                    colorPixel = originalSpriteTexture.GetPixels(0, x, maskedSprite.width, 1);
-                    maskedSprite.SetPixels(0, x, maskedSprite.width, 1, colorPixel);
+                    colorPixel = originalSpriteTexture.GetPixels(0, x, maskedTexture.width, 1);
+                    maskedTexture.SetPixels(0, x, maskedTexture.width, 1, colorPixel);
 
                 }
 
 
             }
-            maskedSprite.Apply();
+            maskedTexture.Apply();
             i = i + jump;
 
 
@@ -201,17 +201,17 @@ public class ShowPixels : MonoBehaviour
     {
         if (i > 5)
         {
-            for (float j = Mathf.Min((int)i, maskedSprite.height) - 1; j >= i - jump; j--)
+            for (float j = Mathf.Min((int)i, maskedTexture.height) - 1; j >= i - jump; j--)
             {
-                colorPixel = originalSpriteTexture.GetPixels(0, (int)j, maskedSprite.width, 1);
+                colorPixel = originalSpriteTexture.GetPixels(0, (int)j, maskedTexture.width, 1);
                 for (int k = 0; k < colorPixel.Length; k++)
                 {
                     colorPixel[k].a = 0;
                 }
-                maskedSprite.SetPixels(0, (int)j, maskedSprite.width, 1, colorPixel);
+                maskedTexture.SetPixels(0, (int)j, maskedTexture.width, 1, colorPixel);
 
             }
-            maskedSprite.Apply();
+            maskedTexture.Apply();
             i = i - jump;
 
         }
