@@ -45,8 +45,8 @@ public class GalleryScript : MonoBehaviour
         home.SetActive(false);
         GetComponent<SpriteRenderer>().enabled = false;
         ScrollObject.SetActive(true);
-        PonyBody.gameObject.SetActive(false);
-        Closebtn.gameObject.SetActive(true);
+        PonyBody.SetActive(false);
+        Closebtn.SetActive(true);
 
         // Destroys the old thumbnails with their textures and shrinks the scroller by 10 width and
         // 5 x for each one; PosXOffset moves back 9 per thumbnail.
@@ -82,16 +82,16 @@ public class GalleryScript : MonoBehaviour
                 Texture2D texture = new Texture2D(73,73);
                 texture.LoadImage(Filebytes);
                 GameObject photo = new GameObject();
-                RawImage image = photo.AddComponent<RawImage>() as RawImage;
-                image.GetComponent<RawImage>().rectTransform.anchorMin = new Vector2(0, 1);
-                image.GetComponent<RawImage>().rectTransform.anchorMax = new Vector2(0, 1);
-                image.GetComponent<RawImage>().rectTransform.pivot = new Vector2(0.5f, 0.5f);
+                RawImage image = photo.AddComponent<RawImage>();
+                image.rectTransform.anchorMin = new Vector2(0, 1);
+                image.rectTransform.anchorMax = new Vector2(0, 1);
+                image.rectTransform.pivot = new Vector2(0.5f, 0.5f);
                 
-                image.GetComponent<RawImage>().rectTransform.sizeDelta = new Vector2(imgfixwidth, imgfixheight);
-                image.GetComponent<RawImage>().rectTransform.SetParent(ParentScroller.GetComponent<RectTransform>());
+                image.rectTransform.sizeDelta = new Vector2(imgfixwidth, imgfixheight);
+                image.rectTransform.SetParent(ParentScroller.GetComponent<RectTransform>());
                 // The add values are zero before the first image and 9 or 10 after, so the first
                 // thumbnail does not move the layout.
-                image.GetComponent<RawImage>().gameObject.GetComponent<RawImage>().rectTransform.anchoredPosition = new Vector2(PosXOffset+= posXAddvalue, PoxYOffset);
+                image.rectTransform.anchoredPosition = new Vector2(PosXOffset+= posXAddvalue, PoxYOffset);
                 image.gameObject.name = "Image_" + i;
                 image.texture = texture;
 
