@@ -79,7 +79,7 @@ public class GirlsChangeOver : MonoBehaviour {
             if (AppController.isneklace)
             {
 
-                head.gameObject.transform.GetChild(6).gameObject.SetActive(false);
+                head.transform.GetChild(6).gameObject.SetActive(false);
                 neklace.SetActive(true);
 
             }

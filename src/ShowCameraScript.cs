@@ -9,7 +9,7 @@ public class ShowCameraScript : MonoBehaviour
     public void OnMouseDown()
     {
 
-        CameraObject.gameObject.SetActive(true);
+        CameraObject.SetActive(true);
 
     }
 }

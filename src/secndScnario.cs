@@ -13,7 +13,7 @@ public class secndScnario : MonoBehaviour {
 
 	void AppearHomeBtn()
     {
-		homeBtn.gameObject.SetActive (true);
+		homeBtn.SetActive (true);
     }
 
 	void MyAudio(){

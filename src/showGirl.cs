@@ -87,7 +87,7 @@ public class showGirl : MonoBehaviour
                 count = 0;
                 if (AppController.isMusic)
                 {
-                    like1.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+                    like1.GetComponent<AudioSource>().Play();
                 }
                 nextObj.SetActive(true);
                 myObj.SetActive(false);
@@ -158,7 +158,7 @@ public class showGirl : MonoBehaviour
                 girl2.SetActive(true);
                 if (AppController.isMusic)
                 {
-                    like1.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+                    like1.GetComponent<AudioSource>().Play();
                 }
                  like1.GetComponent<SpriteRenderer>().sprite = like1sp;
 			}
@@ -172,7 +172,7 @@ public class showGirl : MonoBehaviour
                 girl1.SetActive(true);
                 if (AppController.isMusic)
                 {
-                    like1.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+                    like1.GetComponent<AudioSource>().Play();
                 }
                 like2.GetComponent<SpriteRenderer>().sprite = like1sp;
 			}
@@ -187,7 +187,7 @@ public class showGirl : MonoBehaviour
 
                 if (AppController.isMusic)
                 {
-                    like1.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+                    like1.GetComponent<AudioSource>().Play();
                 }
                 like3.GetComponent<SpriteRenderer>().sprite = like1sp;
             }
@@ -198,7 +198,7 @@ public class showGirl : MonoBehaviour
                 votingDone = true;
                 if (AppController.isMusic)
                 {
-                    like1.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+                    like1.GetComponent<AudioSource>().Play();
                 }
                 like4.GetComponent<SpriteRenderer>().sprite = like1sp;
             }

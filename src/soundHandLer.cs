@@ -42,7 +42,7 @@ public class soundHandLer : MonoBehaviour
                 source.loop = false;
             }
             source.clip = _sound[index];
-            source.GetComponent<AudioSource>().Play();
+            source.Play();
 
         }
     }
@@ -52,7 +52,7 @@ public class soundHandLer : MonoBehaviour
     /// </summary>
     public static void stopSound()
     {
-        source.GetComponent<AudioSource>().Stop();
+        source.Stop();
     }
 
 

@@ -38,7 +38,7 @@ public class startContest : MonoBehaviour
 		if (Utility.isClicked_2D(tickbtn.GetComponent<Collider2D>()))
 		{
 			if (AppController.isMusic) {
-				tickbtn.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+				tickbtn.GetComponent<AudioSource> ().Play ();
 			}
             // Delayed by a frame-sized interval so the click sound starts before this object is
             // disabled.
