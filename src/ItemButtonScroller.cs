@@ -79,12 +79,12 @@ public class ItemButtonScroller : MonoBehaviour
 		if(Input.touchCount == 0 && !AppController.isDialogue && Input.GetMouseButtonDown(0))
 		{
 			
-			bool isInside = IsTouchInsideList((Vector2)Input.mousePosition);
+			bool isInside = IsTouchInsideList(Input.mousePosition);
 			print (" IS TOUCH INCIDE ---- " + isInside);
 			
 			if(isInside)
 			{
-				selectedItemIndex = TouchToRowIndex((Vector2)Input.mousePosition);
+				selectedItemIndex = TouchToRowIndex(Input.mousePosition);
 				print (" SELECTED INDEX ---- " + selectedItemIndex);
 				if(selectedItemIndex > -1)
 				onItemClicked(selectedItemIndex);
@@ -257,7 +257,7 @@ public class ItemButtonScroller : MonoBehaviour
 				windowRect.height - 2*AppController.getMHeight(listPadding.y));
 	
 			// scrollerId is the GUI.Window id, so each scroller on screen needs its own.
-			Rect visibleWindow = GUI.Window(scrollerId, windowRect, DoWindow, string.Empty,rowSelectedStyle);
+			GUI.Window(scrollerId, windowRect, DoWindow, string.Empty,rowSelectedStyle);
 			}
 	}
 
@@ -321,8 +321,7 @@ public class ItemButtonScroller : MonoBehaviour
             if (rBtn.xMax >= scrollBarPosition.x && rBtn.xMin <= scrollBarPosition.x + scrollView.width)
             {
 				
-                bool buttonPress =false;
-                buttonPress = GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
+                bool buttonPress = GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
                 // The padlock shows only before purchase and while gamePlayed is below the item's
                 // threshold. Its click result replaces the button's.
                 if (AppController.isPurchased == 0 && isItemsLock && checkUnlockButtonState(i))

@@ -41,8 +41,7 @@ public class MoveCameraVerticle : MonoBehaviour
             // mouseOrigin is set only on press, so the offset grows with distance from where the
             // touch began and is applied every frame while panning.
             Vector3 pos = Camera.main.ScreenToViewportPoint(Utility.getPositionVector3(1) - mouseOrigin);
-            Vector3 move;
-            move = new Vector3();
+            Vector3 move = new Vector3();
             // Moves happen only while x is inside left..right, and they are clamped so x never
             // steps past either bound.
             if (transform.position.x>= left)

@@ -24,7 +24,7 @@ public class OpenTask : MonoBehaviour {
             Utility.SoundPollInitCall();
             GetComponent<Animator>().SetBool ("on", false);
 
-			GameObject task = Instantiate (taskPrefab, startPosition, taskPrefab.transform.rotation);
+			Instantiate (taskPrefab, startPosition, taskPrefab.transform.rotation);
 
             // Set right away so later taps in the same frame or afterwards cannot spawn a second
             // order.

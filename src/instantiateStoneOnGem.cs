@@ -26,7 +26,7 @@ public class instantiateStoneOnGem : MonoBehaviour
 		}
 		ShowParticles.ClickCall (transform.position);
 		// The spawn position is overridden right away by the local position zero under mainGem.
-		newStone = Instantiate (stone, new Vector3 (0, 0.8f, 0), Quaternion.identity) as GameObject;
+		newStone = Instantiate (stone, new Vector3 (0, 0.8f, 0), Quaternion.identity);
 
 		newStone.transform.parent = mainGem;
 		newStone.transform.localPosition = new Vector3 (0, 0, 0);

@@ -43,8 +43,7 @@ public class newscroller : MonoBehaviour
         if (isPanning)
         {
             Vector3 pos = Camera.main.ScreenToViewportPoint(Utility.getPositionVector3(1) - mouseOrigin);
-            Vector3 move;
-            move = new Vector3();
+            Vector3 move = new Vector3();
             if (transform.position.x >= left)
             {
                 if (transform.position.x <= right)
