@@ -13,9 +13,7 @@ public class girlRandom : MonoBehaviour {
 
 	void Awake () {
 
-		candidate = new GameObject[girls.Length];
-		// The shuffle works in place on girls, so candidate ends up referencing the same array, not
-		// the one allocated above.
+		// The shuffle works in place on girls, so candidate is the same array.
 		candidate = shuffleArray (girls);
 
 	    // Picks from 1 to 4, never index 0, and the loop keeps the two distinct, so at least five
