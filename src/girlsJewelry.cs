@@ -14,7 +14,7 @@ public class girlsJewelry : MonoBehaviour {
 
     GameObject[] mainItems;
     GameObject mainObj;
-    GameObject mainobj1;
+    GameObject secondEarring;
 
     public Vector3 necklaceScale;
     public Vector3 mobileScale;
@@ -108,14 +108,14 @@ public class girlsJewelry : MonoBehaviour {
             mainObj.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sortingLayerID = 4;
 
             // Earrings need a pair, so the second ear gets a clone; the original stays on ear1.
-            mainobj1 = Instantiate(mainObj, new Vector3(0, 0, 0), mainObj.transform.localRotation);
-            mainobj1.transform.parent = ear2.transform;
+            secondEarring = Instantiate(mainObj, new Vector3(0, 0, 0), mainObj.transform.localRotation);
+            secondEarring.transform.parent = ear2.transform;
             ear2.SetActive(true);
             ear2.transform.localPosition = ear2pos;
             ear2.transform.localScale = ear2Scale;
-            mainobj1.transform.localScale = new Vector3(1, 1, 1);
-            mainobj1.transform.localPosition = new Vector3(0, 0, 0);
-            mainobj1.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sortingLayerID = 4;
+            secondEarring.transform.localScale = new Vector3(1, 1, 1);
+            secondEarring.transform.localPosition = new Vector3(0, 0, 0);
+            secondEarring.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sortingLayerID = 4;
         }
 }
 	// Use this for initialization
