@@ -16,7 +16,7 @@ public class CloseBtnClick : MonoBehaviour
 
     public void Start()
     {
-        // Looked up but not used in the shown code.
+        // Looked up, but nothing here uses it.
         GalleryConObj = FindObjectOfType<GalleryScript>();
     }
     public void OnMouseDown()

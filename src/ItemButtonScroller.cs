@@ -84,7 +84,7 @@ public class ItemButtonScroller : MonoBehaviour
 			
 			if(isInside)
 			{
-				selectedItemIndex = TouchToRowIndex(Input.mousePosition);
+				selectedItemIndex = TouchToItemIndex(Input.mousePosition);
 				print (" SELECTED INDEX ---- " + selectedItemIndex);
 				if(selectedItemIndex > -1)
 				onItemClicked(selectedItemIndex);
@@ -133,7 +133,7 @@ public class ItemButtonScroller : MonoBehaviour
 			// A press inside the list selects the item under it and stops any coasting.
 			if(touch.phase==TouchPhase.Began && isInList)
 			{
-				selectedItemIndex =TouchToRowIndex(touch.position);
+				selectedItemIndex =TouchToItemIndex(touch.position);
 				previousDelta = 0;
 				scrollVelocity =0;
 			}
@@ -337,7 +337,7 @@ public class ItemButtonScroller : MonoBehaviour
 
 			
 			// Cells fill along x until itemsIn_axis.x, then wrap to the next line. This is the
-			// same order TouchToRowIndex uses.
+			// same order TouchToItemIndex uses.
 			column = (int)(i%itemsIn_axis.x);
 			line =(int)(i/itemsIn_axis.x);
 			if(column < itemsIn_axis.x-1)
@@ -367,7 +367,7 @@ public class ItemButtonScroller : MonoBehaviour
 	/// Maps a screen point to an item index in the layout's order, or -1 past the last item. Input y
 	/// starts at the bottom, so it is flipped into GUI coordinates first.
 	/// </summary>
-	int TouchToRowIndex(Vector2 touchPos)
+	int TouchToItemIndex(Vector2 touchPos)
 	{
 		int row = -1;
 		int column = -1;
